@@ -1,0 +1,124 @@
+// Stand-in plumbing for the simulated instruments: the Begin/End pattern of the device SDK and
+// timer-driven streams. Work runs on a worker thread after a short delay; End returns the result
+// or rethrows the failure.
+using System;
+using System.Threading;
+
+namespace Brimeto.Ssi.Simulation
+{
+    public sealed class SimAsyncResult : IAsyncResult
+    {
+        private readonly ManualResetEvent _done = new ManualResetEvent(false);
+
+        internal SimAsyncResult(object state)
+        {
+            AsyncState = state;
+        }
+
+        public object AsyncState { get; private set; }
+
+        public WaitHandle AsyncWaitHandle { get { return _done; } }
+
+        public bool CompletedSynchronously { get { return false; } }
+
+        public bool IsCompleted { get; private set; }
+
+        internal object Result { get; set; }
+
+        internal Exception Error { get; set; }
+
+        internal void Complete()
+        {
+            IsCompleted = true;
+            _done.Set();
+        }
+    }
+
+    public static class SimAsync
+    {
+        /// <summary>Delay before an operation completes, in milliseconds.</summary>
+        public const int Delay = 50;
+
+        public static IAsyncResult Run(Action work, AsyncCallback callback, object state, int delay = Delay)
+        {
+            return Run<object>(() => { work(); return null; }, callback, state, delay);
+        }
+
+        public static IAsyncResult Run<T>(Func<T> work, AsyncCallback callback, object state, int delay = Delay)
+        {
+            var result = new SimAsyncResult(state);
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                Thread.Sleep(delay);
+                try
+                {
+                    result.Result = work();
+                }
+                catch (Exception x)
+                {
+                    result.Error = x;
+                }
+
+                result.Complete();
+                if (callback != null)
+                {
+                    callback(result);
+                }
+            });
+            return result;
+        }
+
+        public static void End(IAsyncResult asyncResult)
+        {
+            End<object>(asyncResult);
+        }
+
+        public static T End<T>(IAsyncResult asyncResult)
+        {
+            var result = (SimAsyncResult)asyncResult;
+            result.AsyncWaitHandle.WaitOne();
+            if (result.Error != null)
+            {
+                throw result.Error;
+            }
+
+            return (T)result.Result;
+        }
+    }
+
+    /// <summary>
+    /// A stream that calls its tick on a timer thread until stopped. Stop never waits for a tick
+    /// that is running, so it may be called from the UI thread while a tick invokes into it.
+    /// </summary>
+    public sealed class SimStream
+    {
+        private Timer _timer;
+
+        public bool IsRunning { get { return _timer != null; } }
+
+        public void Start(int intervalMs, Action tick)
+        {
+            Stop();
+            Timer timer = null;
+            timer = new Timer(_ =>
+            {
+                if (_timer == timer)
+                {
+                    tick();
+                }
+            });
+            _timer = timer;
+            timer.Change(intervalMs, intervalMs);
+        }
+
+        public void Stop()
+        {
+            var timer = _timer;
+            _timer = null;
+            if (timer != null)
+            {
+                timer.Dispose();
+            }
+        }
+    }
+}
