@@ -10,6 +10,8 @@ using Brimeto.Ssi.DriverManagement;
 using Brimeto.Ssi.SampleApp;
 using Brimeto.Ssi.Simulation;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace SampleApp.Tests
 {
     /// <summary>Records what a panel reports on the status line.</summary>
