@@ -8,14 +8,13 @@ namespace Brimeto.Ssi.SampleApp
         /// <summary>
         /// The application-wide settings that the main window reads.
         /// </summary>
-        internal static MyApplication TheApplication { get; private set; }
+        internal static readonly MyApplication TheApplication = new MyApplication();
 
         [STAThread]
         private static void Main()
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            TheApplication = new MyApplication();
             Application.Run(new MainForm());
         }
     }
