@@ -41,7 +41,7 @@ namespace Brimeto.Csi.IO.Win32
                 _scanCompleteEvent.WaitOne(5000);
                 foreach (AccessPoint accessPoint in WiFi.Instance.RefreshAccessPoints())
                 {
-                    OnDiscoverDevice(new WifiDevice(accessPoint));
+                    OnDiscoverDevice(new WifiInternal.WifiDevice(accessPoint));
                 }
             }
         }

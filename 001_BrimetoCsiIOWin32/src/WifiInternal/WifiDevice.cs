@@ -130,7 +130,7 @@ namespace Brimeto.Csi.IO.Win32.WifiInternal
                 var pwd = String.Empty;
                 // A key is requested only for encrypted access points. Open ones connect with an
                 // empty password.
-                if (_ap.Encryption != Encryption.None)
+                if (_ap.Encryption != Encryption.OPEN)
                 {
                     pwd = RequestKey();
                 }
