@@ -106,6 +106,8 @@ namespace Brimeto.Ssi.SampleApp.Controls
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && _Interface != null)
+                _Interface.ActiveCalibrationTypeChanged -= InterfaceOnActiveCalibrationTypeChanged;
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -198,6 +198,22 @@ namespace SampleApp.Tests
         }
 
         [Fact]
+        public void CalibrationRunsAfterAnEarlierPanelWasClosed()
+        {
+            using (var rig = PanelRig.TotalStation())
+            {
+                // The main window disposes a panel when another node is chosen.
+                var closed = rig.Open<UCCalibration>(InterfaceConfiguration.SsiCalibration);
+                rig.Host.Controls.Remove(closed);
+                closed.Dispose();
+
+                rig.Open<UCCalibration>(InterfaceConfiguration.SsiCalibration);
+                SelectCalibration(rig, "Compensator");
+                RunCalibration(rig, "Compensator calibration ok");
+            }
+        }
+
+        [Fact]
         public void CalibrationIsRefusedWhileTheJoystickTurns()
         {
             using (var rig = PanelRig.TotalStation())
