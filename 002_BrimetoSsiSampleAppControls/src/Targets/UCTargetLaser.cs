@@ -16,7 +16,6 @@ namespace Brimeto.Ssi.SampleApp.Controls.Targets
         public UCTargetLaser()
             : this(null, false)
         {
-        numericUpDownDistance.Maximum = decimal.MaxValue;
         }
 
         
@@ -27,6 +26,7 @@ namespace Brimeto.Ssi.SampleApp.Controls.Targets
             Target = target;
             // Must run first, because the lines below use the child controls it creates.
             InitializeComponent();
+            numericUpDownDistance.Maximum = decimal.MaxValue;
             comboBoxLaserMode.Enabled = !readOnly;
             comboBoxLaserMode.Items.Add(GreenHighPowerLaserMode.Off);
             comboBoxLaserMode.Items.Add(GreenHighPowerLaserMode.OnFull);
