@@ -63,6 +63,15 @@ namespace SampleApp.Tests
             return captions;
         }
 
+        /// <summary>Sets the current target as another panel would, without blocking the window.</summary>
+        private static void SetTarget(PanelRig rig, TargetType type)
+        {
+            var targets = rig.Sensor.GetInterface<ISsiTargets>();
+            var set = targets.BeginSetTarget(targets.CreateTarget(type), null);
+            PanelRig.WaitFor(() => set.IsCompleted);
+            PanelRig.Pump();
+        }
+
         [Fact]
         public void Targets_AnotherKindIsSetAndShownAsCurrent()
         {
@@ -171,15 +180,33 @@ namespace SampleApp.Tests
             {
                 rig.Open<UCSearchTotalStation>(InterfaceConfiguration.SsiSearchTotalStation);
                 var station = Station(rig);
-                Assert.Equal("Prism", rig.Find<TextBox>("_tbCurrentTargetType").Text);
                 Assert.Equal("Idle", rig.Find<TextBox>("textBoxSearchState").Text);
+                SetTarget(rig, TargetType.ActivePrism);
+                Assert.Equal("Active Prism", rig.Find<TextBox>("_tbCurrentTargetType").Text);
 
                 rig.Click("_buttonSearch");
-                rig.WaitForStatus("Search ok");
+                rig.WaitForStatus("Search for target with ID 1 ok");
                 Assert.Equal(station.PrismHorizontalAngle, station.HorizontalAngle);
                 Assert.Equal(station.PrismVerticalAngle, station.VerticalAngle);
                 Assert.Equal("Idle", rig.Find<TextBox>("textBoxSearchState").Text);
-                Assert.Contains("Search ...", rig.Status.Lines);
+                Assert.Contains("Search for target with ID 1 ...", rig.Status.Lines);
+            }
+        }
+
+        [Fact]
+        public void Search_UnsupportedTargetIsSearchedOnlyWhenConfirmed()
+        {
+            using (var rig = PanelRig.TotalStation())
+            {
+                rig.Open<UCSearchTotalStation>(InterfaceConfiguration.SsiSearchTotalStation);
+                SetTarget(rig, TargetType.DirectReflex);
+
+                Assert.Equal(new[] { "Unsuitable target" }, Dialogs(rig, () => rig.Click("_buttonSearch"), DialogResult.No));
+                Assert.Empty(rig.Status.Lines);
+
+                Dialogs(rig, () => rig.Click("_buttonSearch"), DialogResult.Yes);
+                rig.WaitForStatus("Search failed: No target found.");
+                Assert.Equal(0.0, Station(rig).HorizontalAngle);
             }
         }
 
@@ -242,9 +269,7 @@ namespace SampleApp.Tests
                 Assert.Equal("Idle", rig.Find<TextBox>("textBoxMeasurementState").Text);
 
                 // Without a reflector the distance is the wall's, seen along the pointing.
-                var targets = rig.Sensor.GetInterface<ISsiTargets>();
-                var set = targets.BeginSetTarget(targets.CreateTarget(TargetType.DirectReflex), null);
-                PanelRig.WaitFor(() => set.IsCompleted);
+                SetTarget(rig, TargetType.DirectReflex);
                 station.VerticalAngle = Math.PI / 3;
                 rig.Click("_btnMeasure");
                 rig.WaitForStatus("Measurement ok");
