@@ -6,8 +6,8 @@ using Brimeto.Ssi.Interfaces.Gnss.Rtk;
 namespace Brimeto.Ssi.SampleApp.Controls
 {
   /// <summary>
-  /// Stores and loads the RTK configuration list as XML in a file relative to the working
-  /// directory.
+  /// Stores and loads the RTK configuration list as XML in a file in the application's local data
+  /// folder.
   /// </summary>
   internal class RtkConfigurationManager
   {
@@ -15,7 +15,7 @@ namespace Brimeto.Ssi.SampleApp.Controls
 
     public RtkConfigurationManager()
     {
-        _path = "rtkconfiguration.xml";
+        _path = Path.Combine(new MyApplication().LocalDataFolder, "rtkconfiguration.xml");
     }
 
     /// <summary>

@@ -175,7 +175,7 @@ namespace Brimeto.Ssi.SampleApp.Controls
         {
             try
             {
-                _Interface.EndCompleteInitialization(ar);
+                _Interface.EndCancelInitRtxReferencePosition(ar);
                 _Status.SetOperationSuccess("Cancel Initialize RTX position");
             }
             catch (Exception ex)

@@ -57,12 +57,12 @@ namespace Brimeto.Ssi.SampleApp
             _filePath = FileName;
             _ssiPositioning.NewPositioningObservations += ssiPositioning_NewPositioningObservations;
 
-            var thread = new Thread(WriteFromQueue);
-            thread.Start();
-
-            // The flag is set only after the worker starts; the worker reads it first, so if it
-            // runs before this line it sees false and exits at once.
+            // The flag is set before the worker starts, because the worker reads it first. The
+            // worker is a background thread, so one still waiting after a stop never keeps the
+            // application alive.
             _notStopped = true;
+            var thread = new Thread(WriteFromQueue) { IsBackground = true };
+            thread.Start();
         }
 
         /// <summary>
