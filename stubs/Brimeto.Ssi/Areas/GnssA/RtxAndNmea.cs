@@ -124,7 +124,7 @@ namespace Brimeto.Ssi.Interfaces.Gnss.NMEAOutput
             Output = output;
         }
 
-        /// <summary>Sentences as sent, each ending with CR LF.</summary>
+        /// <summary>The sentences sent, one per line.</summary>
         public string Output { get; private set; }
     }
 

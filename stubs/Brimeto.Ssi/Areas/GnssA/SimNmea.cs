@@ -131,7 +131,7 @@ namespace Brimeto.Ssi.Simulation
                         int period = Period(pair.Value);
                         if (period > 0 && tick % period == 0)
                         {
-                            output.Append(Sentence(pair.Key)).Append("\r\n");
+                            output.Append(Sentence(pair.Key)).Append(Environment.NewLine);
                         }
                     }
                 }

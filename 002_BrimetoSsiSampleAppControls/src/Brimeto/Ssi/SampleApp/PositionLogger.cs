@@ -107,16 +107,17 @@ namespace Brimeto.Ssi.SampleApp
         }
 
         /// <summary>
-        /// Stopping clears the path, detaches the handler and clears the flag before emptying the
-        /// queue; the worker notices the flag only after its current wait or row ends.
+        /// Stopping detaches the handler and clears the flag, then clears the path and the queue
+        /// under the worker's lock, so a row being written keeps its path; the worker notices the
+        /// flag only after its current wait or row ends.
         /// </summary>
         public void StopLogging()
         {
-            _filePath = "";
             _ssiPositioning.NewPositioningObservations -= ssiPositioning_NewPositioningObservations;
             _notStopped = false;
             lock (_queue)
             {
+                _filePath = "";
                 _queue.Clear();
                 // Resetting here means a worker still blocked in WaitOne keeps waiting until the
                 // next row is enqueued, and sees the cleared flag only then.
