@@ -57,12 +57,12 @@ namespace Brimeto.Ssi.SampleApp
             _filePath = FileName;
             _ssiPositioning.NewPositioningObservations += ssiPositioning_NewPositioningObservations;
 
-            var thread = new Thread(WriteFromQueue);
-            thread.Start();
-
-            // The flag is set only after the worker starts; the worker reads it first, so if it
-            // runs before this line it sees false and exits at once.
+            // The flag is set before the worker starts, because the worker reads it first. The
+            // worker is a background thread, so one still waiting after a stop never keeps the
+            // application alive.
             _notStopped = true;
+            var thread = new Thread(WriteFromQueue) { IsBackground = true };
+            thread.Start();
         }
 
         /// <summary>
@@ -107,16 +107,17 @@ namespace Brimeto.Ssi.SampleApp
         }
 
         /// <summary>
-        /// Stopping clears the path, detaches the handler and clears the flag before emptying the
-        /// queue; the worker notices the flag only after its current wait or row ends.
+        /// Stopping detaches the handler and clears the flag, then clears the path and the queue
+        /// under the worker's lock, so a row being written keeps its path; the worker notices the
+        /// flag only after its current wait or row ends.
         /// </summary>
         public void StopLogging()
         {
-            _filePath = "";
             _ssiPositioning.NewPositioningObservations -= ssiPositioning_NewPositioningObservations;
             _notStopped = false;
             lock (_queue)
             {
+                _filePath = "";
                 _queue.Clear();
                 // Resetting here means a worker still blocked in WaitOne keeps waiting until the
                 // next row is enqueued, and sees the cleared flag only then.
