@@ -98,6 +98,8 @@ namespace Brimeto.Ssi.SampleApp.Controls
 				// Detaching stops the interface from calling into this control once it is
 				// disposed.
 				_Interface.StreamingStateChanged -= OnStreamingStateChanged;
+				_Interface.ElectronicBubbleStateChanged -= InterfaceOnElectronicBubbleStateChanged;
+				_Interface.TiltValuesChanged -= InterfaceOnTiltValuesChanged;
 
 				if (components != null)
 				{
