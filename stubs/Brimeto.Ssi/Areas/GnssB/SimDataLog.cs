@@ -430,9 +430,12 @@ namespace Brimeto.Ssi.Simulation.GnssB
             _name = store.NextSessionName();
             FilePath = Path.Combine(store.Folder, _name + ".log");
             _interval = settings.GetLogParameter<ILogIntervalParameter>(LogParameterType.LogInterval).Interval;
+            // A start time in the past starts logging now.
+            var now = DateTime.UtcNow;
             _start = settings.HasLogParameter<ILogStartTimeParameter>(LogParameterType.LogStartTime)
                 ? DateTime.SpecifyKind(settings.GetLogParameter<ILogStartTimeParameter>(LogParameterType.LogStartTime).StartTime, DateTimeKind.Utc)
-                : DateTime.UtcNow;
+                : now;
+            _start = _start < now ? now : _start;
             _duration = settings.HasLogParameter<ILogDurationParameter>(LogParameterType.LogDuration)
                 ? settings.GetLogParameter<ILogDurationParameter>(LogParameterType.LogDuration).Duration
                 : 0;
@@ -508,14 +511,25 @@ namespace Brimeto.Ssi.Simulation.GnssB
             SimAsync.End(asyncResult);
         }
 
+        /// <summary>Logs the first epoch when the start time has come, then one update a second.</summary>
         public void Start()
         {
-            _stream.Start(250, Tick);
+            lock (_store.Sync)
+            {
+                LogEpochs(DateTime.UtcNow);
+            }
+
+            _stream.Start(1000, Tick);
         }
 
+        /// <summary>Logs the epochs due until now and stops.</summary>
         public void Stop()
         {
             _stream.Stop();
+            lock (_store.Sync)
+            {
+                LogEpochs(DateTime.UtcNow);
+            }
         }
 
         /// <summary>Starts, stores or cancels the occupation of a point in a fast-static survey.</summary>
