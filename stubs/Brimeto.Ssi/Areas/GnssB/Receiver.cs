@@ -5,12 +5,7 @@
 using System;
 using System.Collections.Generic;
 using Brimeto.Contracts;
-using Brimeto.Ssi.Interfaces.Gnss.Antenna;
 using Brimeto.Ssi.Interfaces.Gnss.DataLog;
-using Brimeto.Ssi.Interfaces.Gnss.ReceiverFiles;
-using Brimeto.Ssi.Interfaces.Gnss.Satellites;
-using Brimeto.Ssi.Interfaces.Gnss.ElectronicBubble;
-using Brimeto.Ssi.Interfaces.Subscriptions;
 
 namespace Brimeto.Ssi.Interfaces.Gnss
 {
