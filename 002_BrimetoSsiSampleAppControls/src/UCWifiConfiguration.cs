@@ -72,8 +72,9 @@ namespace Brimeto.Ssi.SampleApp.Controls
             _paramControlGet.Enabled = false;
 
             // Subscribed after the DataSource is bound, so the change raised by binding does not
-            // reach this handler; the Set parameters stay empty until the user picks a mode.
+            // reach this handler; it is called once here for the mode the box already shows.
             comboBoxModeSet.SelectedIndexChanged += ComboBoxModeSetOnSelectedIndexChanged;
+            ComboBoxModeSetOnSelectedIndexChanged(comboBoxModeSet, EventArgs.Empty);
         }
 
         /// <summary>
