@@ -383,6 +383,11 @@ namespace Brimeto.Ssi.SampleApp.Controls
                 // panel at a time.
                 panelParameterValueControl.Controls.Clear();
                 panelParameterValueControl.Controls.Add(valueControl);
+                // Mono leaves a binding inactive when it was made before its control had a parent and
+                // that parent was never shown yet (the first parameter); binding again in place does.
+                var binding = valueControl.DataBindings[0];
+                valueControl.DataBindings.Clear();
+                valueControl.DataBindings.Add(binding.PropertyName, parameter, "Value");
             }
             else
             {

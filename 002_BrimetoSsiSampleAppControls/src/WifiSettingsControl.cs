@@ -36,11 +36,19 @@ namespace Brimeto.Ssi.SampleApp.Controls
                 foreach (var parameter in _parameters)
                 {
                     Controls.Add(new Label { Text = parameter.Name + ":", AutoSize = true, Location = new System.Drawing.Point(3, top + 3) });
-                    var editor = CreateAndBindControl(parameter);
+                    string propName;
+                    var editor = CreateControl(parameter, out propName);
                     editor.Location = new System.Drawing.Point(80, top);
                     editor.Width = ClientSize.Width - 85;
                     editor.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
                     Controls.Add(editor);
+                    // Bound once in place: Mono leaves a binding made before its control had a
+                    // parent inactive.
+                    if (propName != null)
+                    {
+                        editor.DataBindings.Add(propName, parameter, "Value");
+                    }
+
                     top += 26;
                 }
 
@@ -50,35 +58,30 @@ namespace Brimeto.Ssi.SampleApp.Controls
 
         /// <summary>
         /// The editor for the parameter's type, as UCDebugProcedures chooses it: a text box, a check
-        /// box or a whole-number spinner; other types get a note instead.
+        /// box or a whole-number spinner, with the property to bind; other types get a note instead.
         /// </summary>
-        private static Control CreateAndBindControl(IWifiParameter parameter)
+        private static Control CreateControl(IWifiParameter parameter, out string propName)
         {
-            Control control;
-            string propName;
+            propName = null;
             if (parameter.Type == typeof(string))
             {
-                control = new TextBox();
                 propName = "Text";
-            }
-            else if (parameter.Type == typeof(bool))
-            {
-                control = new CheckBox();
-                propName = "Checked";
-            }
-            else if (parameter.Type == typeof(int))
-            {
-                control = new NumericUpDown { DecimalPlaces = 0, Minimum = int.MinValue, Maximum = int.MaxValue };
-                propName = "Value";
-            }
-            else
-            {
-                return new Label { Text = "No control available", AutoSize = true };
+                return new TextBox { Name = parameter.Name };
             }
 
-            control.Name = parameter.Name;
-            control.DataBindings.Add(propName, parameter, "Value");
-            return control;
+            if (parameter.Type == typeof(bool))
+            {
+                propName = "Checked";
+                return new CheckBox { Name = parameter.Name };
+            }
+
+            if (parameter.Type == typeof(int))
+            {
+                propName = "Value";
+                return new NumericUpDown { Name = parameter.Name, DecimalPlaces = 0, Minimum = int.MinValue, Maximum = int.MaxValue };
+            }
+
+            return new Label { Text = "No control available", AutoSize = true };
         }
     }
 }
