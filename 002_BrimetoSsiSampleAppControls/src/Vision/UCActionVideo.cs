@@ -121,7 +121,7 @@ namespace Brimeto.Ssi.SampleApp.Controls.Vision
 			if( !IsDisposed && !Disposing )
 				{
 				// use here the image display that writes the image directly into the current image feature
-				ImageDisplay.DisplayImage( e.Image );
+				ImageDisplay.DisplayImage( e.Image, 0 );
 			}
 		}
 	
