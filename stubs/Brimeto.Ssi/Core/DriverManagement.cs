@@ -38,13 +38,6 @@ namespace Brimeto.Ssi.DriverManagement
         }
     }
 
-    public class SensorCreationException : Exception
-    {
-        public SensorCreationException(string message) : base(message)
-        {
-        }
-    }
-
     /// <summary>Marks an assembly that holds drivers.</summary>
     [AttributeUsage(AttributeTargets.Assembly)]
     public sealed class DriverAssemblyAttribute : Attribute

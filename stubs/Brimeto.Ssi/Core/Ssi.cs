@@ -125,6 +125,14 @@ namespace Brimeto.Ssi
         }
     }
 
+    /// <summary>Raised when a driver cannot create a sensor.</summary>
+    public class SensorCreationException : Exception
+    {
+        public SensorCreationException(string message) : base(message)
+        {
+        }
+    }
+
     /// <summary>Failure reported by an instrument.</summary>
     public class SsiException : Exception
     {

@@ -22,7 +22,7 @@ namespace Brimeto.Ssi.SampleApp
     /// Starts with the developer identity; assign IsvDetails before the first DriverManager read to
     /// use another one.
     /// </summary>
-    private IIsvDetails _isvDetails = IsvDetails.Developer;
+    private IIsvDetails _isvDetails = DriverManagement.IsvDetails.Developer;
 
     public MyApplication()
     {
