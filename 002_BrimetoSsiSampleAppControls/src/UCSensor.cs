@@ -199,7 +199,7 @@ namespace Brimeto.Ssi.SampleApp.Controls
 
 		private void OnConnectCompleted(IAsyncResult asyncResult)
 		{
-			if (InvokeRequired)
+			if (InvokeRequired && !IsDisposed)
 			{
 				// BeginInvoke queues the callback on the UI thread and returns at once, so
 				// EndConnect and any error it throws are handled on the UI thread.
@@ -264,7 +264,7 @@ namespace Brimeto.Ssi.SampleApp.Controls
 
 		private void OnDisconnectCompleted(IAsyncResult asyncResult)
 		{
-			if (InvokeRequired)
+			if (InvokeRequired && !IsDisposed)
 			{
 				BeginInvoke(new AsyncCallback(OnDisconnectCompleted), new object[] { asyncResult });
 				return;

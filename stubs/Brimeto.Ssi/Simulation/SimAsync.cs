@@ -2,6 +2,7 @@
 // timer-driven streams. Work runs on a worker thread after a short delay; End returns the result
 // or rethrows the failure.
 using System;
+using System.Diagnostics;
 using System.Threading;
 
 namespace Brimeto.Ssi.Simulation
@@ -62,7 +63,14 @@ namespace Brimeto.Ssi.Simulation
                 result.Complete();
                 if (callback != null)
                 {
-                    callback(result);
+                    try
+                    {
+                        callback(result);
+                    }
+                    catch (Exception x)
+                    {
+                        Trace.WriteLine(x);
+                    }
                 }
             });
             return result;
@@ -104,7 +112,16 @@ namespace Brimeto.Ssi.Simulation
             {
                 if (_timer == timer)
                 {
-                    tick();
+                    try
+                    {
+                        tick();
+                    }
+                    catch (Exception x)
+                    {
+                        // As an instrument would, the stream goes on when a subscriber fails (e.g.
+                        // a panel closed while a value was on its way).
+                        Trace.WriteLine(x);
+                    }
                 }
             });
             _timer = timer;

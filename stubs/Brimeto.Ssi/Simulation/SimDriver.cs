@@ -319,9 +319,21 @@ namespace Brimeto.Ssi.Simulation
         private void RaiseConnectionStateChanged()
         {
             var handler = ConnectionStateChanged;
-            if (handler != null)
+            if (handler == null)
             {
-                handler(this, new ConnectionStateChangedEventArgs(this, _connectionState));
+                return;
+            }
+
+            var args = new ConnectionStateChangedEventArgs(this, _connectionState);
+            foreach (EventHandler<ConnectionStateChangedEventArgs> subscriber in handler.GetInvocationList())
+            {
+                // A subscriber that an earlier one removed (e.g. a panel disposed while the main
+                // window rebuilt its tree) is not called any more.
+                var current = ConnectionStateChanged;
+                if (current != null && Array.IndexOf(current.GetInvocationList(), subscriber) >= 0)
+                {
+                    subscriber(this, args);
+                }
             }
         }
     }
