@@ -187,5 +187,16 @@ namespace SampleApp.Tests
             WhileDialogs(d => false, () => Press("_tsAbout"));
             Assert.Contains(_dialogs, d => d.StartsWith("About: "));
         }
+    
+        [Fact]
+        public void ClosingTheWindowDisconnectsTheSensors()
+        {
+            var node = NewSensor("Total Station");
+            Connect(node);
+            var sensor = (Brimeto.Ssi.ISensor)node.Tag.GetType().GetProperty("Sensor").GetValue(node.Tag);
+            _form.Close();
+            PanelRig.WaitFor(() => sensor.ConnectionState == Brimeto.Ssi.Connection.ConnectionState.Disconnected);
+            PanelRig.Pump(500);
+        }
     }
 }

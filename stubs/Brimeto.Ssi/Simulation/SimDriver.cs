@@ -3,6 +3,7 @@
 // a connection is made after a short delay when the settings are valid.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -332,7 +333,16 @@ namespace Brimeto.Ssi.Simulation
                 var current = ConnectionStateChanged;
                 if (current != null && Array.IndexOf(current.GetInvocationList(), subscriber) >= 0)
                 {
-                    subscriber(this, args);
+                    try
+                    {
+                        subscriber(this, args);
+                    }
+                    catch (Exception x)
+                    {
+                        // A failing subscriber (e.g. a window that is closing) does not stop the
+                        // others from hearing of the change, nor the operation that made it.
+                        Trace.WriteLine(x);
+                    }
                 }
             }
         }
