@@ -23,6 +23,7 @@ namespace Brimeto.Ssi.SampleApp.Controls.Calibration.Step
             this.buttonDone.UseVisualStyleBackColor = true;
             this.buttonDone.Click += new System.EventHandler(this.ButtonDoneOnClick);
             this.Controls.Add(this.buttonDone);
+            this.buttonDone.BringToFront();
         }
 
         public override void Init(ICalibrationStep step)
