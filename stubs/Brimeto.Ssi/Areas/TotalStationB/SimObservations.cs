@@ -256,11 +256,7 @@ namespace Brimeto.Ssi.Simulation
 
         private void RaiseStateChanged()
         {
-            var handler = MeasurementStateChanged;
-            if (handler != null)
-            {
-                handler(this, new MeasurementStateChangedEventArgs(_measurementState));
-            }
+            SimTotalStationEvents.Raise(MeasurementStateChanged, this, new MeasurementStateChangedEventArgs(_measurementState));
         }
 
         public IObservationContainer EndMeasure(IAsyncResult asyncResult)
@@ -341,11 +337,7 @@ namespace Brimeto.Ssi.Simulation
                 failure = new InvalidTrackingObservationsException("The target was lost.", observations) { IsTargetLostOnMeasurement = true };
             }
 
-            var handler = NewTrackingObservations;
-            if (handler != null)
-            {
-                handler(this, new TrackingObservationsEventArgs(observations, failure));
-            }
+            SimTotalStationEvents.Raise(NewTrackingObservations, this, new TrackingObservationsEventArgs(observations, failure));
         }
 
         public void EndStartTracking(IAsyncResult asyncResult)
@@ -370,11 +362,7 @@ namespace Brimeto.Ssi.Simulation
         private void SetState(TrackingState trackingState)
         {
             _trackingState = trackingState;
-            var handler = TrackingStateChanged;
-            if (handler != null)
-            {
-                handler(this, new TrackingStateChangedEventArgs(trackingState));
-            }
+            SimTotalStationEvents.Raise(TrackingStateChanged, this, new TrackingStateChangedEventArgs(trackingState));
         }
     }
 }

@@ -230,11 +230,7 @@ namespace Brimeto.Ssi.Simulation
         private void SetState(SearchState searchState)
         {
             _searchState = searchState;
-            var handler = SearchStateChanged;
-            if (handler != null)
-            {
-                handler(this, new SearchStateChangedEventArgs(searchState));
-            }
+            SimTotalStationEvents.Raise(SearchStateChanged, this, new SearchStateChangedEventArgs(searchState));
         }
 
         public void EndSearch(IAsyncResult asyncResult)
