@@ -13,7 +13,7 @@ namespace Brimeto.Ssi.Simulation
     public partial class SimTotalStation
     {
         /// <summary>Horizontal distance (m) of the wall around the station, seen without a reflector.</summary>
-        public double WallDistance = 50.0;
+        public double WallDistance { get; set; } = 50.0;
 
         internal const double MaximumRange = 2000.0;
 

@@ -15,21 +15,22 @@ namespace Brimeto.Ssi.Simulation
         private const double Degree = Math.PI / 180;
 
         /// <summary>Direction (radians) and slope distance (m) of the prism that stands in the field.</summary>
-        public double PrismHorizontalAngle = 2 * Degree;
-        public double PrismVerticalAngle = 91 * Degree;
-        public double PrismDistance = 123.456;
+        public double PrismHorizontalAngle { get; set; } = 2 * Degree;
+
+        public double PrismVerticalAngle { get; set; } = 91 * Degree;
+
+        public double PrismDistance { get; set; } = 123.456;
 
         /// <summary>Half the field of view: a prism this close to the pointing is seen.</summary>
         internal const double FieldOfView = 3 * Degree;
 
         /// <summary>Seconds the instrument keeps following a lost target.</summary>
-        internal double LostTargetFollowTime = 3.0;
+        internal double LostTargetFollowTime { get; set; } = 3.0;
 
         /// <summary>Difference of two horizontal angles, in -PI..PI.</summary>
         internal static double HorizontalDifference(double a, double b)
         {
-            double d = Math.IEEERemainder(a - b, 2 * Math.PI);
-            return d;
+            return Math.IEEERemainder(a - b, 2 * Math.PI);
         }
 
         /// <summary>True when the prism lies within the given half-widths around the pointing.</summary>
