@@ -13,7 +13,7 @@ namespace Brimeto.Ssi.Simulation
     public partial class SimTotalStation
     {
         /// <summary>Horizontal distance (m) of the wall around the station, seen without a reflector.</summary>
-        public double WallDistance = 50.0;
+        public double WallDistance { get; set; } = 50.0;
 
         internal const double MaximumRange = 2000.0;
 
@@ -256,11 +256,7 @@ namespace Brimeto.Ssi.Simulation
 
         private void RaiseStateChanged()
         {
-            var handler = MeasurementStateChanged;
-            if (handler != null)
-            {
-                handler(this, new MeasurementStateChangedEventArgs(_measurementState));
-            }
+            SimTotalStationEvents.Raise(MeasurementStateChanged, this, new MeasurementStateChangedEventArgs(_measurementState));
         }
 
         public IObservationContainer EndMeasure(IAsyncResult asyncResult)
@@ -341,11 +337,7 @@ namespace Brimeto.Ssi.Simulation
                 failure = new InvalidTrackingObservationsException("The target was lost.", observations) { IsTargetLostOnMeasurement = true };
             }
 
-            var handler = NewTrackingObservations;
-            if (handler != null)
-            {
-                handler(this, new TrackingObservationsEventArgs(observations, failure));
-            }
+            SimTotalStationEvents.Raise(NewTrackingObservations, this, new TrackingObservationsEventArgs(observations, failure));
         }
 
         public void EndStartTracking(IAsyncResult asyncResult)
@@ -370,11 +362,7 @@ namespace Brimeto.Ssi.Simulation
         private void SetState(TrackingState trackingState)
         {
             _trackingState = trackingState;
-            var handler = TrackingStateChanged;
-            if (handler != null)
-            {
-                handler(this, new TrackingStateChangedEventArgs(trackingState));
-            }
+            SimTotalStationEvents.Raise(TrackingStateChanged, this, new TrackingStateChangedEventArgs(trackingState));
         }
     }
 }
