@@ -29,7 +29,7 @@ namespace Brimeto.Ssi.Components.Controls.Windows.Common
         public CoordinatesControl()
         {
             var table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, RowCount = 3 };
-            table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 60F));
+            table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 66F));
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             table.Controls.Add(new Label { Text = "Latitude", AutoSize = true }, 0, 0);
             table.Controls.Add(_latitude, 1, 0);
