@@ -465,14 +465,14 @@ namespace Brimeto.Ssi.SampleApp.Controls
 
             var linkParameter = configuration.LinkParameter;
             var correctionDataSource = configuration.CorrectionDataSource;
-            // Setting both combos first builds default controls through their change handlers; the
-            // next two calls then replace those controls with ones filled from the saved values.
+            // Setting the combos builds default controls through their change handlers; the
+            // Update calls then replace those controls with ones filled from the saved values.
             comboBoxLinkParameterTypes.SelectedItem = linkParameter.Type;
-            comboBoxCorrectionDataSourceType.SelectedItem = correctionDataSource.Type;
             // UpdateLinkParameter refills the correction type combo and selects a type, which
-            // rebuilds the correction source control with defaults, so the saved correction source
-            // must be applied after this call, not before it.
+            // rebuilds the correction source control with defaults, so the saved source type and
+            // correction source must be applied after this call, not before it.
             UpdateLinkParameter(linkParameter);
+            comboBoxCorrectionDataSourceType.SelectedItem = correctionDataSource.Type;
             UpdateCorrectionDataSource(correctionDataSource);
         }
 

@@ -215,17 +215,19 @@ namespace SampleApp.Tests
                 using (var rig = OpenSurvey(out panel))
                 {
                     Assert.False(rig.Find<ComboBox>("comboBoxConfigs").Visible);
-                    rig.Find<ComboBox>("comboBoxLinkParameterTypes").SelectedItem = LinkParameterType.Radio;
-                    Type(rig, "Channel", "7");
-                    Type(rig, "Frequency", "451.125");
-                    Type(rig, "BaseStationId", "12");
+                    rig.Find<ComboBox>("comboBoxLinkParameterTypes").SelectedItem = LinkParameterType.ReceiverModem;
+                    rig.Find<ComboBox>("comboBoxCorrectionDataSourceType").SelectedItem = CorrectionDataSourceType.DirectIP;
+                    Type(rig, "AccessPointName", "internet");
+                    Type(rig, "Pin", "4321");
+                    Type(rig, "Host", "localhost");
+                    Type(rig, "Port", "5018");
 
                     string proposed = null;
                     using (OnDialog(dialog =>
                     {
                         var box = dialog.Controls.OfType<TextBox>().Single();
                         proposed = box.Text;
-                        box.Text = "base 12";
+                        box.Text = "modem";
                         dialog.Controls.OfType<Button>().Single(b => b.Text.Contains("OK")).PerformClick();
                     }))
                     {
@@ -236,8 +238,8 @@ namespace SampleApp.Tests
                             .Invoke(settings, new object[] { message, Keys.Alt | Keys.S });
                     }
 
-                    Assert.Equal("Radio_RadioBroadcast_0", proposed);
-                    Assert.Contains("Name=\"base 12\"", File.ReadAllText(file));
+                    Assert.Equal("ReceiverModem_DirectIP_0", proposed);
+                    Assert.Contains("Name=\"modem\"", File.ReadAllText(file));
                 }
 
                 // A new panel reads the file: choosing the entry restores link and source.
@@ -245,23 +247,22 @@ namespace SampleApp.Tests
                 {
                     var configs = rig.Find<ComboBox>("comboBoxConfigs");
                     Assert.True(configs.Visible);
-                    Assert.Equal(new[] { "base 12" }, configs.Items.Cast<object>().Select(o => o.ToString()).ToArray());
+                    Assert.Equal(new[] { "modem" }, configs.Items.Cast<object>().Select(o => o.ToString()).ToArray());
                     Assert.Equal(LinkParameterType.ControllerInternet, rig.Find<ComboBox>("comboBoxLinkParameterTypes").SelectedItem);
 
                     configs.SelectedIndex = 0;
                     PanelRig.Pump();
-                    Assert.Equal(LinkParameterType.Radio, rig.Find<ComboBox>("comboBoxLinkParameterTypes").SelectedItem);
-                    Assert.Equal("7", rig.Find<TextBox>("Channel").Text);
-                    Assert.Equal(451.125m, decimal.Parse(rig.Find<TextBox>("Frequency").Text, CultureInfo.CurrentCulture));
-                    Assert.Equal("12", rig.Find<TextBox>("BaseStationId").Text);
+                    Assert.Equal(LinkParameterType.ReceiverModem, rig.Find<ComboBox>("comboBoxLinkParameterTypes").SelectedItem);
+                    Assert.Equal(CorrectionDataSourceType.DirectIP, rig.Find<ComboBox>("comboBoxCorrectionDataSourceType").SelectedItem);
+                    Assert.Equal("internet", rig.Find<TextBox>("AccessPointName").Text);
+                    Assert.Equal("4321", rig.Find<TextBox>("Pin").Text);
+                    Assert.Equal("5018", rig.Find<TextBox>("Port").Text);
 
                     rig.Click("buttonStartSurvey");
                     rig.WaitForStatus("RTK Survey start ok");
                     var station = rig.Find<ListView>("listViewReferenceStation");
                     PanelRig.WaitFor(() => station.Items.Count > 0, 3000);
-                    Assert.Equal("12", Cell(station, "ID"));
-                    Assert.Equal("BASE12", Cell(station, "Code"));
-                    Assert.Equal(8, station.Items.Count);
+                    Assert.Equal("DirectIP", Cell(station, "Name"));
                 }
             }
             finally
