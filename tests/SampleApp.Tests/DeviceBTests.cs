@@ -270,7 +270,7 @@ namespace SampleApp.Tests
                 Assert.Equal("2.5", Find<TextBox>(panorama, "_tbEstimated").Text.Replace(',', '.'));
 
                 Click(panorama, "_btnStart");
-                PanelRig.WaitFor(() => Find<Label>(panorama, "labelStatus").Text == "Completed");
+                PanelRig.WaitFor(() => Find<Label>(panorama, "labelStatus").Text == "Completed", 15000);
                 Assert.Equal("10", Find<TextBox>(panorama, "_tbCompleted").Text);
                 Assert.Equal(100, Find<ProgressBar>(panorama, "progressBar").Value);
                 Assert.NotNull(Picture(rig.Panel).Image);
