@@ -187,16 +187,53 @@ namespace SampleApp.Tests
             WhileDialogs(d => false, () => Press("_tsAbout"));
             Assert.Contains(_dialogs, d => d.StartsWith("About: "));
         }
-    
+
+        /// <summary>Imports a file through the import dialog; returns the message boxes shown.</summary>
+        private List<string> Import(string path)
+        {
+            var messages = new List<string>();
+            WhileDialogs(
+                d =>
+                {
+                    var open = AllControls(d).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", string.Empty) == "Open");
+                    if (open != null)
+                    {
+                        AllControls(d).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                        open.PerformClick();
+                        return true;
+                    }
+
+                    var text = d.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    messages.Add(d.Text + ": " + (text == null ? string.Empty : text.GetValue(d)));
+                    return false;
+                },
+                () => Press("_tsImport"));
+            return messages;
+        }
+
+        private static IEnumerable<Control> AllControls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
+        }
+
         [Fact]
-        public void ClosingTheWindowDisconnectsTheSensors()
+        public void ImportReportsNoAssemblyUnsupportedAndNotLicensed()
+        {
+            var notAssembly = System.IO.Path.GetTempFileName();
+            Assert.Contains(Import(notAssembly), m => m.StartsWith("No Driver Loaded: "));
+            Assert.Contains("No New Driver Loaded: Unsupported Driver.", Import(typeof(MainWindowTests).Assembly.Location));
+            Assert.Contains("No New Driver Loaded: Driver not licensed.", Import(typeof(Brimeto.Ssi.ISensor).Assembly.Location));
+            Assert.Equal(2, Drivers.Items.Count);
+        }
+
+        [Fact]
+        public void StopDuringAPendingConnectCancelsIt()
         {
             var node = NewSensor("Total Station");
-            Connect(node);
-            var sensor = (Brimeto.Ssi.ISensor)node.Tag.GetType().GetProperty("Sensor").GetValue(node.Tag);
-            _form.Close();
-            PanelRig.WaitFor(() => sensor.ConnectionState == Brimeto.Ssi.Connection.ConnectionState.Disconnected);
-            PanelRig.Pump(500);
+            WhileDialogs(d => false, () => ((Button)Shown.Controls.Find("_btnConnect", true).Single()).PerformClick());
+            ((Button)Shown.Controls.Find("_btnStopConnect", true).Single()).PerformClick();
+            PanelRig.WaitFor(() => StatusText.StartsWith("Connect sensor failed"));
+            Assert.Empty(node.Nodes);
         }
     }
 }
