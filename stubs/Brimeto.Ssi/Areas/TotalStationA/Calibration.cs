@@ -268,14 +268,14 @@ namespace Brimeto.Ssi.Interfaces.Vision
 namespace Brimeto.Ssi.Interfaces.Vision.Camera
 {
     /// <summary>
-    /// Which camera a camera calibration is for. The cameras are the vision interface's camera
-    /// informations; no simulated instrument offers a camera calibration.
+    /// Which camera a camera calibration is for; no simulated instrument offers a camera
+    /// calibration.
     /// </summary>
     public interface ICalibrationParameterCameraInformation : ICalibrationParameter
     {
-        IEnumerable<object> ListSupportedCameras();
+        IEnumerable<CameraInformation> ListSupportedCameras();
 
-        object CameraInformation { get; set; }
+        CameraInformation CameraInformation { get; set; }
     }
 }
 
