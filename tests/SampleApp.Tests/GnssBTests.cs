@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -17,16 +18,30 @@ using Xunit;
 namespace SampleApp.Tests
 {
     /// <summary>The GNSS receiver's logging, files, sessions, satellites, antenna, option codes, subscriptions and bubble panels.</summary>
-    public class GnssBTests
+    public class GnssBTests : IDisposable
     {
+        // The receiver keeps its files in a folder named by its serial number; a serial number of
+        // this process's own keeps test runs in other processes apart.
+        private static readonly string Serial = "GR-T" + Process.GetCurrentProcess().Id;
+        private string _folder;
+
+        public void Dispose()
+        {
+            if (_folder != null && Directory.Exists(_folder))
+            {
+                Directory.Delete(_folder, true);
+            }
+        }
+
         /// <summary>A rig on the simulated receiver whose file folder starts empty.</summary>
-        private static PanelRig Receiver()
+        private PanelRig Receiver()
         {
             var rig = PanelRig.Gnss();
-            var folder = Path.Combine(rig.Instrument.DataFolder, "ReceiverFiles");
-            if (Directory.Exists(folder))
+            rig.Instrument.SerialNumber = Serial;
+            _folder = rig.Instrument.DataFolder;
+            if (Directory.Exists(FileFolder(rig)))
             {
-                Directory.Delete(folder, true);
+                Directory.Delete(FileFolder(rig), true);
             }
 
             return rig;
@@ -325,7 +340,7 @@ namespace SampleApp.Tests
                 Assert.Equal("10", list.Items[0].SubItems[4].Text);
                 Assert.Equal(1.5.ToString(), list.Items[0].SubItems[5].Text);
                 Assert.Equal("POLE", list.Items[0].SubItems[6].Text);
-                Assert.Equal(rig.Instrument.SerialNumber + "-A", list.Items[0].SubItems[8].Text);
+                Assert.Equal("GR-20001-A", list.Items[0].SubItems[8].Text);
                 Assert.True(double.Parse(list.Items[0].SubItems[2].Text) > 0);
 
                 list.Items[0].Selected = true;
