@@ -3,6 +3,7 @@
 // a connection is made after a short delay when the settings are valid.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -319,9 +320,30 @@ namespace Brimeto.Ssi.Simulation
         private void RaiseConnectionStateChanged()
         {
             var handler = ConnectionStateChanged;
-            if (handler != null)
+            if (handler == null)
             {
-                handler(this, new ConnectionStateChangedEventArgs(this, _connectionState));
+                return;
+            }
+
+            var args = new ConnectionStateChangedEventArgs(this, _connectionState);
+            foreach (EventHandler<ConnectionStateChangedEventArgs> subscriber in handler.GetInvocationList())
+            {
+                // A subscriber that an earlier one removed (e.g. a panel disposed while the main
+                // window rebuilt its tree) is not called any more.
+                var current = ConnectionStateChanged;
+                if (current != null && Array.IndexOf(current.GetInvocationList(), subscriber) >= 0)
+                {
+                    try
+                    {
+                        subscriber(this, args);
+                    }
+                    catch (Exception x)
+                    {
+                        // A failing subscriber (e.g. a window that is closing) does not stop the
+                        // others from hearing of the change, nor the operation that made it.
+                        Trace.WriteLine(x);
+                    }
+                }
             }
         }
     }
