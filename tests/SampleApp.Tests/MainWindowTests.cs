@@ -192,6 +192,7 @@ namespace SampleApp.Tests
         private List<string> Import(string path)
         {
             var messages = new List<string>();
+            Field<OpenFileDialog>("_ImportDriverDlg").InitialDirectory = System.IO.Path.GetDirectoryName(path);
             WhileDialogs(
                 d =>
                 {
@@ -221,6 +222,7 @@ namespace SampleApp.Tests
         {
             var notAssembly = System.IO.Path.GetTempFileName();
             Assert.Contains(Import(notAssembly), m => m.StartsWith("No Driver Loaded: "));
+            System.IO.File.Delete(notAssembly);
             Assert.Contains("No New Driver Loaded: Unsupported Driver.", Import(typeof(MainWindowTests).Assembly.Location));
             Assert.Contains("No New Driver Loaded: Driver not licensed.", Import(typeof(Brimeto.Ssi.ISensor).Assembly.Location));
             Assert.Equal(2, Drivers.Items.Count);
