@@ -95,8 +95,9 @@ namespace Brimeto.Ssi.Simulation
     }
 
     /// <summary>
-    /// A stream that calls its tick on a timer thread until stopped. Stop never waits for a tick
-    /// that is running, so it may be called from the UI thread while a tick invokes into it.
+    /// A stream that calls its tick on a timer thread until stopped, one tick at a time. Stop never
+    /// waits for a tick that is running, so it may be called from the UI thread while a tick
+    /// invokes into it.
     /// </summary>
     public sealed class SimStream
     {
@@ -110,22 +111,34 @@ namespace Brimeto.Ssi.Simulation
             Timer timer = null;
             timer = new Timer(_ =>
             {
-                if (_timer == timer)
+                if (_timer != timer)
                 {
-                    try
-                    {
-                        tick();
-                    }
-                    catch (Exception x)
-                    {
-                        // As an instrument would, the stream goes on when a subscriber fails (e.g.
-                        // a panel closed while a value was on its way).
-                        Trace.WriteLine(x);
-                    }
+                    return;
+                }
+
+                try
+                {
+                    tick();
+                }
+                catch (Exception x)
+                {
+                    // As an instrument would, the stream goes on when a subscriber fails (e.g.
+                    // a panel closed while a value was on its way).
+                    Trace.WriteLine(x);
+                }
+
+                // The next tick is armed only now, so ticks never overlap and values arrive in
+                // order.
+                try
+                {
+                    timer.Change(intervalMs, Timeout.Infinite);
+                }
+                catch (ObjectDisposedException)
+                {
                 }
             });
             _timer = timer;
-            timer.Change(intervalMs, intervalMs);
+            timer.Change(intervalMs, Timeout.Infinite);
         }
 
         public void Stop()
