@@ -20,7 +20,7 @@ namespace Brimeto.Csi.IO.Win32.Example
         // Paired devices as Windows records them; the second has no serial port and is not reported.
         private static readonly string[][] PairedDevices =
         {
-            new[] { "00a0961234ab", "TS16 Bluetooth" },
+            new[] { "00a0961234ab", "TotalStation7 Bluetooth" },
             new[] { "0011aa22bb33", "Headset" }
         };
 
@@ -31,8 +31,8 @@ namespace Brimeto.Csi.IO.Win32.Example
             {
                 using (var instruments = new SimulatedNetworkInstruments())
                 {
-                    instruments.Add("TS16 Survey", "urn:brimeto-com:device:survey");
-                    instruments.Add("GS18 Maintenance", "urn:brimeto-com:device:maintain");
+                    instruments.Add("TotalStation7 Survey", "urn:brimeto-com:device:survey");
+                    instruments.Add("GnssRover3 Maintenance", "urn:brimeto-com:device:maintain");
                     return Run();
                 }
             }

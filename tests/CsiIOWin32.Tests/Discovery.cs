@@ -36,7 +36,7 @@ namespace Brimeto.Csi.IO.Win32.Tests
             StandInSettings.Set(StandInSettings.SerialPortsKey, "COM5=00A0961234AB;COM6=00A0961234AB;COM8=77EE66DD55CC");
             using (var devices = Registry.LocalMachine.CreateSubKey(PairedKey))
             {
-                devices.CreateSubKey("00a0961234ab").SetValue("Name", Encoding.ASCII.GetBytes("TS16"), RegistryValueKind.Binary);
+                devices.CreateSubKey("00a0961234ab").SetValue("Name", Encoding.ASCII.GetBytes("TotalStation7"), RegistryValueKind.Binary);
                 devices.CreateSubKey("0011aa22bb33").SetValue("Name", Encoding.ASCII.GetBytes("Headset"), RegistryValueKind.Binary);
                 devices.CreateSubKey("77ee66dd55cc"); // no Name: skipped though it has a port
             }
@@ -45,7 +45,7 @@ namespace Brimeto.Csi.IO.Win32.Tests
                 var paired = Discovery.Run().OfType<IBluetoothDevice>().Where(d => d.LinkType == LinkType.BluetoothPaired).ToList();
 
                 var ts = Assert.Single(paired, d => d.Address == "00A0961234AB");
-                Assert.Equal("TS16", ts.Name);
+                Assert.Equal("TotalStation7", ts.Name);
                 Assert.Equal(new[] { 5, 6 }, ts.Ports.OrderBy(p => p));
                 Assert.True(ts.IsPaired);
                 Assert.DoesNotContain(paired, d => d.Address == "0011AA22BB33" || d.Address == "77EE66DD55CC");
@@ -65,11 +65,11 @@ namespace Brimeto.Csi.IO.Win32.Tests
         [Fact]
         public void BluetoothDevicesInRangeAreFound()
         {
-            StandInSettings.Set(StandInSettings.BluetoothInRangeKey, "GS18 Rover@0C61CFA0B1C2;Controller@5CF3709A1B2C");
+            StandInSettings.Set(StandInSettings.BluetoothInRangeKey, "GnssRover3 Rover@0C61CFA0B1C2;Controller@5CF3709A1B2C");
 
             var inRange = Discovery.Run().OfType<IBluetoothDevice>().Where(d => d.LinkType == LinkType.BluetoothScan).ToList();
 
-            Assert.Equal(new[] { "GS18 Rover:0C61CFA0B1C2", "Controller:5CF3709A1B2C" }, inRange.Select(d => d.Name + ":" + d.Address));
+            Assert.Equal(new[] { "GnssRover3 Rover:0C61CFA0B1C2", "Controller:5CF3709A1B2C" }, inRange.Select(d => d.Name + ":" + d.Address));
         }
 
         [Fact]
@@ -78,14 +78,14 @@ namespace Brimeto.Csi.IO.Win32.Tests
             StandInSettings.Set(StandInSettings.InstrumentEndpointKey, "127.0.0.1:37021");
             using (var instruments = new SimulatedNetworkInstruments())
             {
-                var surveyPort = instruments.Add("TS16", "urn:brimeto-com:device:survey");
-                var maintainPort = instruments.Add("GS18", "urn:brimeto-com:device:maintain");
+                var surveyPort = instruments.Add("TotalStation7", "urn:brimeto-com:device:survey");
+                var maintainPort = instruments.Add("GnssRover3", "urn:brimeto-com:device:maintain");
                 instruments.Add("Printer", "urn:other:device:printer");
 
                 var network = Discovery.Run(2500).OfType<INetworkDevice>().OrderBy(d => d.Name).ToList();
 
                 // Answers arrive over loopback, which is neither Ethernet nor WiFi.
-                Assert.Equal(new[] { "GS18 127.0.0.1:" + maintainPort + " Unknown", "TS16 127.0.0.1:" + surveyPort + " Unknown" },
+                Assert.Equal(new[] { "GnssRover3 127.0.0.1:" + maintainPort + " Unknown", "TotalStation7 127.0.0.1:" + surveyPort + " Unknown" },
                     network.Select(d => d.Name + " " + d.Address + ":" + d.Port + " " + d.AdapterType));
             }
         }
