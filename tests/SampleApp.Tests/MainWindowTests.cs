@@ -237,5 +237,17 @@ namespace SampleApp.Tests
             PanelRig.WaitFor(() => StatusText.StartsWith("Connect sensor failed"));
             Assert.Empty(node.Nodes);
         }
+
+        [Fact]
+        public void ClosingTheWindowDisconnectsTheSensorsAndDisposesTheDrivers()
+        {
+            var node = NewSensor("Total Station");
+            Connect(node);
+            var sensor = (Brimeto.Ssi.ISensor)node.Tag.GetType().GetProperty("Sensor").GetValue(node.Tag);
+            _form.Close();
+            Assert.Equal(Brimeto.Ssi.Connection.ConnectionState.Disconnected, sensor.ConnectionState);
+            Assert.Empty(Drivers.Items);
+            Assert.Empty(Sensors.Nodes);
+        }
     }
 }

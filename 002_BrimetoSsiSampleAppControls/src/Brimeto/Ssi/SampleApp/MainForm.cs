@@ -907,26 +907,23 @@ namespace Brimeto.Ssi.SampleApp
         /// <param name="e">The <see cref="FormClosedEventArgs"/> instance containing the event data.</param>
         private void OnFormClosed(object sender, FormClosedEventArgs e)
         {
-            // Runs on a pool thread. RemoveSensorInterfaces marshals back to the UI thread through
-            // Invoke for each sensor. Sensors are disconnected before their drivers are disposed.
-            ThreadPool.QueueUserWorkItem(
-                o =>
-                {
-                    foreach (TreeNode node in this._Sensors.Nodes)
-                    {
-                        var driver = (SensorRootNodeData)node.Tag;
-                        this.RemoveSensorInterfaces(driver.Sensor);
-                        driver.Sensor = null;
-                    }
+            // Runs on the UI thread while the form still exists: a pool thread's Invoke could come
+            // after the form is disposed and end the process with an error. Sensors are
+            // disconnected before their drivers are disposed.
+            foreach (TreeNode node in this._Sensors.Nodes)
+            {
+                var driver = (SensorRootNodeData)node.Tag;
+                this.RemoveSensorInterfaces(driver.Sensor);
+                driver.Sensor = null;
+            }
 
-                    this._Sensors.Nodes.Clear();
-                    List<IDriver> driverList = this._tsDrivers.Items.Cast<IDriver>().ToList();
-                    foreach (var driver in driverList)
-                    {
-                        this._tsDrivers.Items.Remove(driver);
-                        driver.Dispose();
-                    }
-                });
+            this._Sensors.Nodes.Clear();
+            List<IDriver> driverList = this._tsDrivers.Items.Cast<IDriver>().ToList();
+            foreach (var driver in driverList)
+            {
+                this._tsDrivers.Items.Remove(driver);
+                driver.Dispose();
+            }
         }
 
         /// <summary>
