@@ -100,11 +100,6 @@ namespace Brimeto.Ssi.Simulation
 
         public ISensor CreateSensor()
         {
-            if (_information == null)
-            {
-                throw new SensorCreationException("The driver has been disposed.");
-            }
-
             var sensor = new SimSensor(() => (SimInstrument)Activator.CreateInstance(_information.InstrumentType));
             _sensors.Add(sensor);
             return sensor;
@@ -305,16 +300,6 @@ namespace Brimeto.Ssi.Simulation
         {
             // No licence can be had for any interface.
             return false;
-        }
-
-        /// <summary>Reports an error of the instrument to the application.</summary>
-        public void RaiseError(Exception exception)
-        {
-            var handler = ErrorOccurred;
-            if (handler != null)
-            {
-                handler(this, new SensorErrorEventArgs(this, exception));
-            }
         }
 
         private void RaiseConnectionStateChanged()
