@@ -161,14 +161,4 @@ namespace Brimeto.Ssi.Connection
 
         public int Port { get; private set; }
     }
-
-    public class ConnectionParameterPin : IConnectionParameterPin
-    {
-        public ConnectionParameterPin(string pin)
-        {
-            Pin = pin;
-        }
-
-        public string Pin { get; private set; }
-    }
 }

@@ -15,15 +15,12 @@ namespace Brimeto.Ssi
     /// <summary>Names an instrument interface; used for licensing questions.</summary>
     public class InterfaceType
     {
-        public InterfaceType(string name, Type type)
+        public InterfaceType(string name)
         {
             Name = name;
-            Type = type;
         }
 
         public string Name { get; private set; }
-
-        public Type Type { get; private set; }
 
         public override string ToString()
         {
@@ -33,7 +30,7 @@ namespace Brimeto.Ssi
 
     public class InterfaceType<T> : InterfaceType where T : class, ISsiInterface
     {
-        public InterfaceType(string name) : base(name, typeof(T))
+        public InterfaceType(string name) : base(name)
         {
         }
     }
@@ -137,10 +134,6 @@ namespace Brimeto.Ssi
     public class SsiException : Exception
     {
         public SsiException(string message) : base(message)
-        {
-        }
-
-        public SsiException(string message, Exception inner) : base(message, inner)
         {
         }
     }

@@ -12,7 +12,7 @@ namespace Brimeto.Ssi.Simulation
     {
         protected SimInterface(string name)
         {
-            InterfaceType = new InterfaceType(name, GetType());
+            InterfaceType = new InterfaceType(name);
         }
 
         public InterfaceType InterfaceType { get; private set; }
