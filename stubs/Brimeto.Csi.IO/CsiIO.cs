@@ -7,7 +7,7 @@ using System.Net;
 
 namespace Brimeto.Csi.IO
 {
-    public enum Encryption { None, WEP, WPA_PSK, OPEN, WPA }
+    public enum Encryption { WEP, WPA_PSK, OPEN, WPA }
 
     public enum UpdateRate { Off, AsFastAsPossible }
 
@@ -75,7 +75,6 @@ namespace Brimeto.Csi.IO
     {
         int SignalStrength { get; }
         Encryption Encryption { get; }
-        UpdateRate ConnectionStatusUpdateRate { get; set; }
         WifiConnectionStatus ConnectionStatus { get; }
         event EventHandler ConnectionStatusChanged;
         /// <summary>The application's answer when a key is needed to connect.</summary>
@@ -115,13 +114,10 @@ namespace Brimeto.Csi.IO
     public interface IDeviceProvider
     {
         LinkType LinkType { get; }
-        event Action<IDevice> DeviceDiscovered;
         void StartDiscovery();
-        IDevice GetDevice(IDeviceInfo info);
     }
 
     public interface IDeviceProvider<out T> : IDeviceProvider where T : IDevice
     {
-        new T GetDevice(IDeviceInfo info);
     }
 }
