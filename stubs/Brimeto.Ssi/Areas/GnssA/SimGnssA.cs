@@ -113,11 +113,6 @@ namespace Brimeto.Ssi.Simulation
             Latitude += north / EarthRadius;
             Longitude += east / (EarthRadius * Math.Cos(Latitude));
         }
-
-        internal RtxInitializationState RtxState
-        {
-            get { return _rtx.CurrentState; }
-        }
     }
 
     /// <summary>One observation record; each observation interface reads its own members.</summary>
