@@ -15,7 +15,7 @@ namespace Brimeto.Ssi.SampleApp.Controls
 
     public RtkConfigurationManager()
     {
-        _path = Path.Combine(new MyApplication().LocalDataFolder, "rtkconfiguration.xml");
+        _path = Path.Combine(Program.TheApplication.LocalDataFolder, "rtkconfiguration.xml");
     }
 
     /// <summary>
