@@ -106,9 +106,6 @@ namespace Brimeto.Ssi.Interfaces.Gnss.Rtk
         }
 
         public RtkFeatureType Type { get; private set; }
-
-        /// <summary>The text of a feature that carries one; null otherwise.</summary>
-        public string Value { get; set; }
     }
 
     /// <summary>The controller's own internet connection carries the corrections.</summary>

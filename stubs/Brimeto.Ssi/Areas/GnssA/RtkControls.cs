@@ -155,34 +155,13 @@ namespace Brimeto.Ssi.Components.Controls.Rtk
         public IRtkFeature RtkFeature { get; private set; }
     }
 
-    /// <summary>A feature that carries the typed text; used when the text is not empty.</summary>
+    /// <summary>
+    /// A feature that carries a text, used when the text is not empty. No feature of this receiver
+    /// carries one, so the factory never makes this control.
+    /// </summary>
     public class StringRtkFeatureControl : UserControl
     {
-        private readonly TextBox _textBox = new TextBox { Dock = DockStyle.Fill };
-
-        public StringRtkFeatureControl(RtkFeature rtkFeature)
-        {
-            _feature = rtkFeature;
-            Height = 24;
-            Controls.Add(_textBox);
-        }
-
-        private readonly RtkFeature _feature;
-
-        public override string Text
-        {
-            get { return _textBox.Text; }
-            set { _textBox.Text = value; }
-        }
-
-        public IRtkFeature RtkFeature
-        {
-            get
-            {
-                _feature.Value = Text;
-                return _feature;
-            }
-        }
+        public IRtkFeature RtkFeature { get; private set; }
     }
 
     public static class RtkControlFactory
