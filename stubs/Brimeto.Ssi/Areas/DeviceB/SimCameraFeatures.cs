@@ -106,7 +106,7 @@ namespace Brimeto.Ssi.Simulation
                     Stream(settings);
                 }
 
-                SimCamera.Raise(VideoStreamingStateChanged, this, new StreamingStateChangedEventArgs(StreamingState.Started));
+                SimTotalStationEvents.Raise(VideoStreamingStateChanged, this, new StreamingStateChangedEventArgs(StreamingState.Started));
             }, callback, state);
         }
 
@@ -151,7 +151,7 @@ namespace Brimeto.Ssi.Simulation
 
                 if (wasRunning)
                 {
-                    SimCamera.Raise(VideoStreamingStateChanged, this, new StreamingStateChangedEventArgs(StreamingState.Stopped));
+                    SimTotalStationEvents.Raise(VideoStreamingStateChanged, this, new StreamingStateChangedEventArgs(StreamingState.Stopped));
                 }
             }, callback, state);
         }
@@ -179,7 +179,7 @@ namespace Brimeto.Ssi.Simulation
 
             var capture = _camera.Capture(settings, settings.Width, settings.Height, ImageFormat.Jpeg, settings.Quality,
                 "Video frame " + frame, _camera.Instrument.HorizontalAngle, _camera.Instrument.VerticalAngle);
-            SimCamera.Raise(VideoUpdate, this, new VideoStreamingUpdateEventArgs(capture));
+            SimTotalStationEvents.Raise(VideoUpdate, this, new VideoStreamingUpdateEventArgs(capture));
         }
     }
 
@@ -276,7 +276,7 @@ namespace Brimeto.Ssi.Simulation
                     _stream.Start(ImageTime, Tick);
                 }
 
-                SimCamera.Raise(PanoramaStateChanged, this, new PanoramaStateChangedEventArgs(PanoramaState.Running));
+                SimTotalStationEvents.Raise(PanoramaStateChanged, this, new PanoramaStateChangedEventArgs(PanoramaState.Running));
             }, callback, null);
         }
 
@@ -300,7 +300,7 @@ namespace Brimeto.Ssi.Simulation
                     _state = PanoramaState.Stopped;
                 }
 
-                SimCamera.Raise(PanoramaStateChanged, this, new PanoramaStateChangedEventArgs(PanoramaState.Stopped));
+                SimTotalStationEvents.Raise(PanoramaStateChanged, this, new PanoramaStateChangedEventArgs(PanoramaState.Stopped));
             }, callback, null);
         }
 
@@ -363,11 +363,11 @@ namespace Brimeto.Ssi.Simulation
 
             var capture = _camera.Capture(settings, settings.Width, settings.Height, ImageFormat.Jpeg, settings.Quality,
                 string.Format("Panorama {0}/{1}", index + 1, total), ha, va);
-            SimCamera.Raise(PanoramaImage, this, new PanoramaUpdateEventArgs(capture));
-            SimCamera.Raise(PanoramaStatusUpdate, this, new PanoramaStatusUpdateEventArgs(estimate));
+            SimTotalStationEvents.Raise(PanoramaImage, this, new PanoramaUpdateEventArgs(capture));
+            SimTotalStationEvents.Raise(PanoramaStatusUpdate, this, new PanoramaStatusUpdateEventArgs(estimate));
             if (estimate.ImagesCompleted == total)
             {
-                SimCamera.Raise(PanoramaStateChanged, this, new PanoramaStateChangedEventArgs(PanoramaState.Completed));
+                SimTotalStationEvents.Raise(PanoramaStateChanged, this, new PanoramaStateChangedEventArgs(PanoramaState.Completed));
             }
         }
     }
@@ -496,7 +496,7 @@ namespace Brimeto.Ssi.Simulation
                 _state = state;
             }
 
-            SimCamera.Raise(FocusStateChanged, this, new FocusStateChangedEventArgs(state));
+            SimTotalStationEvents.Raise(FocusStateChanged, this, new FocusStateChangedEventArgs(state));
         }
     }
 }

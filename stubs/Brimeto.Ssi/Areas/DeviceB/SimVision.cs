@@ -3,7 +3,6 @@
 // written on it), with the capture parameters applied and the camera's properties attached.
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -160,24 +159,6 @@ namespace Brimeto.Ssi.Simulation
             }
 
             return capture;
-        }
-
-        /// <summary>Calls the handlers of a stream's event; a failing handler does not end the stream.</summary>
-        internal static void Raise<T>(EventHandler<T> handler, object sender, T args) where T : EventArgs
-        {
-            if (handler == null)
-            {
-                return;
-            }
-
-            try
-            {
-                handler(sender, args);
-            }
-            catch (Exception x)
-            {
-                Trace.WriteLine("Camera event handler failed: " + x.Message);
-            }
         }
     }
 
