@@ -44,8 +44,7 @@ namespace Brimeto.Ssi.Simulation
             return SimAsync.Run<IImagePropertyCapture>(() =>
             {
                 var settings = SimCaptureSettings.From(GetDefaultCaptureParameters(), given);
-                return _camera.Capture(settings, settings.Width, settings.Height, settings.Format, settings.Quality, "Image",
-                    _camera.Instrument.HorizontalAngle, _camera.Instrument.VerticalAngle);
+                return _camera.Capture(settings, settings.Format, "Image", _camera.Instrument.HorizontalAngle, _camera.Instrument.VerticalAngle);
             }, callback, state, 200);
         }
 
@@ -177,8 +176,7 @@ namespace Brimeto.Ssi.Simulation
                 frame = ++_frame;
             }
 
-            var capture = _camera.Capture(settings, settings.Width, settings.Height, ImageFormat.Jpeg, settings.Quality,
-                "Video frame " + frame, _camera.Instrument.HorizontalAngle, _camera.Instrument.VerticalAngle);
+            var capture = _camera.Capture(settings, ImageFormat.Jpeg, "Video frame " + frame, _camera.Instrument.HorizontalAngle, _camera.Instrument.VerticalAngle);
             SimTotalStationEvents.Raise(VideoUpdate, this, new VideoStreamingUpdateEventArgs(capture));
         }
     }
@@ -361,8 +359,7 @@ namespace Brimeto.Ssi.Simulation
                 }
             }
 
-            var capture = _camera.Capture(settings, settings.Width, settings.Height, ImageFormat.Jpeg, settings.Quality,
-                string.Format("Panorama {0}/{1}", index + 1, total), ha, va);
+            var capture = _camera.Capture(settings, ImageFormat.Jpeg, string.Format("Panorama {0}/{1}", index + 1, total), ha, va);
             SimTotalStationEvents.Raise(PanoramaImage, this, new PanoramaUpdateEventArgs(capture));
             SimTotalStationEvents.Raise(PanoramaStatusUpdate, this, new PanoramaStatusUpdateEventArgs(estimate));
             if (estimate.ImagesCompleted == total)

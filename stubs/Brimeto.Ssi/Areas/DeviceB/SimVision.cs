@@ -126,10 +126,11 @@ namespace Brimeto.Ssi.Simulation
         }
 
         /// <summary>Takes one picture with the given settings; the title names what took it.</summary>
-        public SimCapture Capture(SimCaptureSettings settings, int width, int height, ImageFormat format, int quality, string title, double ha, double va)
+        public SimCapture Capture(SimCaptureSettings settings, ImageFormat format, string title, double ha, double va)
         {
+            int width = settings.Width, height = settings.Height;
             var time = DateTime.Now;
-            var bytes = SimPicture.Render(width, height, format, quality, settings.Color(), new[]
+            var bytes = SimPicture.Render(width, height, format, settings.Quality, settings.Color(), new[]
             {
                 Information.Name + " - " + title,
                 string.Format("{0} x {1} {2}", width, height, format),
