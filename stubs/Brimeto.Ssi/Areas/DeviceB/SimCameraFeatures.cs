@@ -193,7 +193,7 @@ namespace Brimeto.Ssi.Simulation
 
         public TimeSpan TimeElapsed { get; set; }
 
-        public TimeSpan PredictedDuration { get; set; }
+        public TimeSpan PredictedDuration { get { return TimeSpan.FromMilliseconds(ImagesTotal * SimPanoramaFeature.ImageTime); } }
 
         public TimeSpan TimeRemaining { get { return PredictedDuration - TimeElapsed; } }
     }
@@ -247,7 +247,7 @@ namespace Brimeto.Ssi.Simulation
         {
             int columns;
             var settings = Settings(parameters, out columns);
-            return new SimPanoramaEstimate { ImagesTotal = Total(settings, columns), PredictedDuration = TimeSpan.FromMilliseconds(Total(settings, columns) * ImageTime) };
+            return new SimPanoramaEstimate { ImagesTotal = Total(settings, columns) };
         }
 
         public IAsyncResult BeginStartPanorama(IEnumerable<IPanoramicCaptureParameter> parameters, AsyncCallback callback)
@@ -350,7 +350,6 @@ namespace Brimeto.Ssi.Simulation
                     ImagesCompleted = _completed,
                     ImagesTotal = total,
                     TimeElapsed = DateTime.Now - _started,
-                    PredictedDuration = TimeSpan.FromMilliseconds(total * ImageTime),
                 };
                 if (_completed == total)
                 {
