@@ -44,8 +44,7 @@ namespace Brimeto.Ssi.Simulation
             return SimAsync.Run<IImagePropertyCapture>(() =>
             {
                 var settings = SimCaptureSettings.From(GetDefaultCaptureParameters(), given);
-                return _camera.Capture(settings, settings.Width, settings.Height, settings.Format, settings.Quality, "Image",
-                    _camera.Instrument.HorizontalAngle, _camera.Instrument.VerticalAngle);
+                return _camera.Capture(settings, settings.Format, "Image", _camera.Instrument.HorizontalAngle, _camera.Instrument.VerticalAngle);
             }, callback, state, 200);
         }
 
@@ -106,7 +105,7 @@ namespace Brimeto.Ssi.Simulation
                     Stream(settings);
                 }
 
-                SimCamera.Raise(VideoStreamingStateChanged, this, new StreamingStateChangedEventArgs(StreamingState.Started));
+                SimTotalStationEvents.Raise(VideoStreamingStateChanged, this, new StreamingStateChangedEventArgs(StreamingState.Started));
             }, callback, state);
         }
 
@@ -151,7 +150,7 @@ namespace Brimeto.Ssi.Simulation
 
                 if (wasRunning)
                 {
-                    SimCamera.Raise(VideoStreamingStateChanged, this, new StreamingStateChangedEventArgs(StreamingState.Stopped));
+                    SimTotalStationEvents.Raise(VideoStreamingStateChanged, this, new StreamingStateChangedEventArgs(StreamingState.Stopped));
                 }
             }, callback, state);
         }
@@ -177,9 +176,8 @@ namespace Brimeto.Ssi.Simulation
                 frame = ++_frame;
             }
 
-            var capture = _camera.Capture(settings, settings.Width, settings.Height, ImageFormat.Jpeg, settings.Quality,
-                "Video frame " + frame, _camera.Instrument.HorizontalAngle, _camera.Instrument.VerticalAngle);
-            SimCamera.Raise(VideoUpdate, this, new VideoStreamingUpdateEventArgs(capture));
+            var capture = _camera.Capture(settings, ImageFormat.Jpeg, "Video frame " + frame, _camera.Instrument.HorizontalAngle, _camera.Instrument.VerticalAngle);
+            SimTotalStationEvents.Raise(VideoUpdate, this, new VideoStreamingUpdateEventArgs(capture));
         }
     }
 
@@ -195,7 +193,7 @@ namespace Brimeto.Ssi.Simulation
 
         public TimeSpan TimeElapsed { get; set; }
 
-        public TimeSpan PredictedDuration { get; set; }
+        public TimeSpan PredictedDuration { get { return TimeSpan.FromMilliseconds(ImagesTotal * SimPanoramaFeature.ImageTime); } }
 
         public TimeSpan TimeRemaining { get { return PredictedDuration - TimeElapsed; } }
     }
@@ -249,7 +247,7 @@ namespace Brimeto.Ssi.Simulation
         {
             int columns;
             var settings = Settings(parameters, out columns);
-            return new SimPanoramaEstimate { ImagesTotal = Total(settings, columns), PredictedDuration = TimeSpan.FromMilliseconds(Total(settings, columns) * ImageTime) };
+            return new SimPanoramaEstimate { ImagesTotal = Total(settings, columns) };
         }
 
         public IAsyncResult BeginStartPanorama(IEnumerable<IPanoramicCaptureParameter> parameters, AsyncCallback callback)
@@ -276,7 +274,7 @@ namespace Brimeto.Ssi.Simulation
                     _stream.Start(ImageTime, Tick);
                 }
 
-                SimCamera.Raise(PanoramaStateChanged, this, new PanoramaStateChangedEventArgs(PanoramaState.Running));
+                SimTotalStationEvents.Raise(PanoramaStateChanged, this, new PanoramaStateChangedEventArgs(PanoramaState.Running));
             }, callback, null);
         }
 
@@ -300,7 +298,7 @@ namespace Brimeto.Ssi.Simulation
                     _state = PanoramaState.Stopped;
                 }
 
-                SimCamera.Raise(PanoramaStateChanged, this, new PanoramaStateChangedEventArgs(PanoramaState.Stopped));
+                SimTotalStationEvents.Raise(PanoramaStateChanged, this, new PanoramaStateChangedEventArgs(PanoramaState.Stopped));
             }, callback, null);
         }
 
@@ -352,7 +350,6 @@ namespace Brimeto.Ssi.Simulation
                     ImagesCompleted = _completed,
                     ImagesTotal = total,
                     TimeElapsed = DateTime.Now - _started,
-                    PredictedDuration = TimeSpan.FromMilliseconds(total * ImageTime),
                 };
                 if (_completed == total)
                 {
@@ -361,13 +358,12 @@ namespace Brimeto.Ssi.Simulation
                 }
             }
 
-            var capture = _camera.Capture(settings, settings.Width, settings.Height, ImageFormat.Jpeg, settings.Quality,
-                string.Format("Panorama {0}/{1}", index + 1, total), ha, va);
-            SimCamera.Raise(PanoramaImage, this, new PanoramaUpdateEventArgs(capture));
-            SimCamera.Raise(PanoramaStatusUpdate, this, new PanoramaStatusUpdateEventArgs(estimate));
+            var capture = _camera.Capture(settings, ImageFormat.Jpeg, string.Format("Panorama {0}/{1}", index + 1, total), ha, va);
+            SimTotalStationEvents.Raise(PanoramaImage, this, new PanoramaUpdateEventArgs(capture));
+            SimTotalStationEvents.Raise(PanoramaStatusUpdate, this, new PanoramaStatusUpdateEventArgs(estimate));
             if (estimate.ImagesCompleted == total)
             {
-                SimCamera.Raise(PanoramaStateChanged, this, new PanoramaStateChangedEventArgs(PanoramaState.Completed));
+                SimTotalStationEvents.Raise(PanoramaStateChanged, this, new PanoramaStateChangedEventArgs(PanoramaState.Completed));
             }
         }
     }
@@ -496,7 +492,7 @@ namespace Brimeto.Ssi.Simulation
                 _state = state;
             }
 
-            SimCamera.Raise(FocusStateChanged, this, new FocusStateChangedEventArgs(state));
+            SimTotalStationEvents.Raise(FocusStateChanged, this, new FocusStateChangedEventArgs(state));
         }
     }
 }

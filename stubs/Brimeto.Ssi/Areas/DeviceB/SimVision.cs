@@ -3,7 +3,6 @@
 // written on it), with the capture parameters applied and the camera's properties attached.
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -127,10 +126,11 @@ namespace Brimeto.Ssi.Simulation
         }
 
         /// <summary>Takes one picture with the given settings; the title names what took it.</summary>
-        public SimCapture Capture(SimCaptureSettings settings, int width, int height, ImageFormat format, int quality, string title, double ha, double va)
+        public SimCapture Capture(SimCaptureSettings settings, ImageFormat format, string title, double ha, double va)
         {
+            int width = settings.Width, height = settings.Height;
             var time = DateTime.Now;
-            var bytes = SimPicture.Render(width, height, format, quality, settings.Color(), new[]
+            var bytes = SimPicture.Render(width, height, format, settings.Quality, settings.Color(), new[]
             {
                 Information.Name + " - " + title,
                 string.Format("{0} x {1} {2}", width, height, format),
@@ -160,24 +160,6 @@ namespace Brimeto.Ssi.Simulation
             }
 
             return capture;
-        }
-
-        /// <summary>Calls the handlers of a stream's event; a failing handler does not end the stream.</summary>
-        internal static void Raise<T>(EventHandler<T> handler, object sender, T args) where T : EventArgs
-        {
-            if (handler == null)
-            {
-                return;
-            }
-
-            try
-            {
-                handler(sender, args);
-            }
-            catch (Exception x)
-            {
-                Trace.WriteLine("Camera event handler failed: " + x.Message);
-            }
         }
     }
 
