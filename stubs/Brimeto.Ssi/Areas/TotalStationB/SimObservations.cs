@@ -38,7 +38,7 @@ namespace Brimeto.Ssi.Simulation
         {
             var observations = new SimObservationContainer
             {
-                Angles = new SphericalAngles(HorizontalAngle, VerticalAngle),
+                Angles = Pointing,
                 HorizontalAnglePrecision = AnglePrecision,
                 VerticalAnglePrecision = AnglePrecision,
                 HorizontalAngleAccuracy = AnglePrecision,

@@ -219,8 +219,7 @@ namespace Brimeto.Ssi.Simulation
                     throw new SsiException("No target found.");
                 }
 
-                _station.HorizontalAngle = _station.PrismHorizontalAngle;
-                _station.VerticalAngle = _station.PrismVerticalAngle;
+                _station.TurnTo(_station.PrismHorizontalAngle, _station.PrismVerticalAngle);
             }
             finally
             {
