@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Brimeto.Ssi.Interfaces.Calibration;
+using Brimeto.Ssi.Interfaces.Joystick;
 using Brimeto.Ssi.Interfaces.TotalStation.Calibration;
 using Brimeto.Ssi.Interfaces.TotalStation.Corrections;
 
@@ -412,7 +413,7 @@ namespace Brimeto.Ssi.Simulation
                         throw new SsiException("Manual step not done: " + unconfirmed.Description);
                     }
 
-                    if (station.IsJoystickTurning)
+                    if (station.GetInterface<ISsiJoystick>().TurningState == TurningState.Turning)
                     {
                         throw new WorkingModeException("The instrument is turning by joystick.");
                     }

@@ -323,7 +323,6 @@ namespace Brimeto.Ssi.Simulation
             _stream.Start(IntervalMs, () => _station.TurnTo(
                 _station.HorizontalAngle + horizontal * IntervalMs / 1000.0,
                 _station.VerticalAngle + vertical * IntervalMs / 1000.0));
-            _station.IsJoystickTurning = true;
             if (!wasTurning)
             {
                 RaiseTurningState();
@@ -335,7 +334,6 @@ namespace Brimeto.Ssi.Simulation
             if (_stream.IsRunning)
             {
                 _stream.Stop();
-                _station.IsJoystickTurning = false;
                 RaiseTurningState();
             }
         }

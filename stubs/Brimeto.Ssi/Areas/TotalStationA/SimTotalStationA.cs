@@ -55,8 +55,6 @@ namespace Brimeto.Ssi.Simulation
         /// <summary>Distance the telescope is focused at, in meters.</summary>
         public double FocusDistance { get; set; } = 20;
 
-        public bool IsJoystickTurning { get; internal set; }
-
         // Error values in use (the last calibration's), and the ones a calibration determines.
         internal SimAngleError CollimationError { get; set; } = new SimAngleError(4 * Second, -3 * Second);
 
