@@ -130,10 +130,13 @@ namespace Brimeto.Ssi.Interfaces.Joystick
 
 namespace Brimeto.Ssi.Simulation
 {
-    /// <summary>Where a turn goes; NaN for an angle that stays.</summary>
-    internal class SimTurnToParameter
+    /// <summary>
+    /// Where a turn goes; NaN for an angle that stays. Each kind below is its own type, so that it
+    /// offers only the interface of its angles.
+    /// </summary>
+    internal abstract class SimTurnToParameter : ITurnToParameter
     {
-        public SimTurnToParameter(TurnToParameterType type)
+        protected SimTurnToParameter(TurnToParameterType type)
         {
             Type = type;
             HorizontalAngle = double.NaN;
@@ -147,38 +150,33 @@ namespace Brimeto.Ssi.Simulation
         public double VerticalAngle { get; set; }
     }
 
-    /// <summary>The parameter kinds as their own types, so that each offers only its angles.</summary>
-    internal sealed class SimTurnToHorizontalAngle : ITurnToParameterHorizontalAngle
+    internal sealed class SimTurnToHorizontalAngle : SimTurnToParameter, ITurnToParameterHorizontalAngle
     {
-        public readonly SimTurnToParameter Target = new SimTurnToParameter(TurnToParameterType.ParamHorizontalAngle);
-
-        public TurnToParameterType Type { get { return Target.Type; } }
-
-        public double HorizontalAngle { get { return Target.HorizontalAngle; } set { Target.HorizontalAngle = value; } }
+        public SimTurnToHorizontalAngle() : base(TurnToParameterType.ParamHorizontalAngle)
+        {
+        }
     }
 
-    internal sealed class SimTurnToVerticalAngle : ITurnToParameterVerticalAngle
+    internal sealed class SimTurnToVerticalAngle : SimTurnToParameter, ITurnToParameterVerticalAngle
     {
-        public readonly SimTurnToParameter Target = new SimTurnToParameter(TurnToParameterType.ParamVerticalAngle);
-
-        public TurnToParameterType Type { get { return Target.Type; } }
-
-        public double VerticalAngle { get { return Target.VerticalAngle; } set { Target.VerticalAngle = value; } }
+        public SimTurnToVerticalAngle() : base(TurnToParameterType.ParamVerticalAngle)
+        {
+        }
     }
 
-    internal sealed class SimTurnToAngles : ITurnToParameterAngle
+    internal sealed class SimTurnToAngles : SimTurnToParameter, ITurnToParameterAngle
     {
-        public readonly SimTurnToParameter Target = new SimTurnToParameter(TurnToParameterType.ParamSphericalAngles);
-
-        public TurnToParameterType Type { get { return Target.Type; } }
+        public SimTurnToAngles() : base(TurnToParameterType.ParamSphericalAngles)
+        {
+        }
 
         public SphericalAngles Angles
         {
-            get { return new SphericalAngles(Target.HorizontalAngle, Target.VerticalAngle); }
+            get { return new SphericalAngles(HorizontalAngle, VerticalAngle); }
             set
             {
-                Target.HorizontalAngle = value.HorizontalAngle;
-                Target.VerticalAngle = value.VerticalAngle;
+                HorizontalAngle = value.HorizontalAngle;
+                VerticalAngle = value.VerticalAngle;
             }
         }
     }
@@ -214,10 +212,7 @@ namespace Brimeto.Ssi.Simulation
 
         public IAsyncResult BeginTurnTo(ITurnToParameter parameter, AsyncCallback callback, object state = null)
         {
-            SimTurnToParameter target = parameter is SimTurnToHorizontalAngle ? ((SimTurnToHorizontalAngle)parameter).Target
-                : parameter is SimTurnToVerticalAngle ? ((SimTurnToVerticalAngle)parameter).Target
-                : parameter is SimTurnToAngles ? ((SimTurnToAngles)parameter).Target
-                : null;
+            var target = parameter as SimTurnToParameter;
             return SimAsync.Run(() =>
             {
                 if (target == null)
