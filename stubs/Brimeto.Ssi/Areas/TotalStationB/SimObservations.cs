@@ -279,7 +279,6 @@ namespace Brimeto.Ssi.Simulation
     {
         private readonly SimTotalStation _station;
         private readonly SimStream _stream = new SimStream();
-        private TrackingState _trackingState = TrackingState.Stopped;
 
         public SimTracking(SimTotalStation station) : base("ISsiTracking")
         {
@@ -291,7 +290,10 @@ namespace Brimeto.Ssi.Simulation
 
         public event EventHandler<TrackingObservationsEventArgs> NewTrackingObservations;
 
-        public TrackingState TrackingState { get { return _trackingState; } }
+        public TrackingState TrackingState
+        {
+            get { return _stream.IsRunning ? TrackingState.Tracking : TrackingState.Stopped; }
+        }
 
         public IEnumerable<TrackingMode> ListSupportedTrackingModes()
         {
@@ -324,7 +326,7 @@ namespace Brimeto.Ssi.Simulation
             int interval = trackingMode == TrackingMode.Fast ? 100 : trackingMode == TrackingMode.Slow ? 500 : 200;
             double precision = trackingMode == TrackingMode.Fast ? 0.01 : trackingMode == TrackingMode.Slow ? 0.003 : 0.005;
             _stream.Start(interval, () => Tick(precision));
-            SetState(TrackingState.Tracking);
+            RaiseState();
         }
 
         private void Tick(double precision)
@@ -350,7 +352,7 @@ namespace Brimeto.Ssi.Simulation
             return SimAsync.Run(() =>
             {
                 _stream.Stop();
-                SetState(TrackingState.Stopped);
+                RaiseState();
             }, callback, state);
         }
 
@@ -359,10 +361,9 @@ namespace Brimeto.Ssi.Simulation
             SimAsync.End(asyncResult);
         }
 
-        private void SetState(TrackingState trackingState)
+        private void RaiseState()
         {
-            _trackingState = trackingState;
-            SimTotalStationEvents.Raise(TrackingStateChanged, this, new TrackingStateChangedEventArgs(trackingState));
+            SimTotalStationEvents.Raise(TrackingStateChanged, this, new TrackingStateChangedEventArgs(TrackingState));
         }
     }
 }
