@@ -151,4 +151,31 @@ namespace Brimeto.Ssi.Simulation
             }
         }
     }
+
+    public static class SimEvents
+    {
+        /// <summary>
+        /// Raises an event to each subscriber; as an instrument would, it goes on when one fails
+        /// (e.g. a panel closed while the change was on its way).
+        /// </summary>
+        public static void Raise<T>(EventHandler<T> handler, object sender, T args) where T : EventArgs
+        {
+            if (handler == null)
+            {
+                return;
+            }
+
+            foreach (EventHandler<T> subscriber in handler.GetInvocationList())
+            {
+                try
+                {
+                    subscriber(sender, args);
+                }
+                catch (Exception x)
+                {
+                    Trace.WriteLine(x);
+                }
+            }
+        }
+    }
 }

@@ -105,7 +105,7 @@ namespace Brimeto.Ssi.Simulation
                     Stream(settings);
                 }
 
-                SimTotalStationEvents.Raise(VideoStreamingStateChanged, this, new StreamingStateChangedEventArgs(StreamingState.Started));
+                SimEvents.Raise(VideoStreamingStateChanged, this, new StreamingStateChangedEventArgs(StreamingState.Started));
             }, callback, state);
         }
 
@@ -150,7 +150,7 @@ namespace Brimeto.Ssi.Simulation
 
                 if (wasRunning)
                 {
-                    SimTotalStationEvents.Raise(VideoStreamingStateChanged, this, new StreamingStateChangedEventArgs(StreamingState.Stopped));
+                    SimEvents.Raise(VideoStreamingStateChanged, this, new StreamingStateChangedEventArgs(StreamingState.Stopped));
                 }
             }, callback, state);
         }
@@ -177,7 +177,7 @@ namespace Brimeto.Ssi.Simulation
             }
 
             var capture = _camera.Capture(settings, ImageFormat.Jpeg, "Video frame " + frame, _camera.Instrument.HorizontalAngle, _camera.Instrument.VerticalAngle);
-            SimTotalStationEvents.Raise(VideoUpdate, this, new VideoStreamingUpdateEventArgs(capture));
+            SimEvents.Raise(VideoUpdate, this, new VideoStreamingUpdateEventArgs(capture));
         }
     }
 
@@ -274,7 +274,7 @@ namespace Brimeto.Ssi.Simulation
                     _stream.Start(ImageTime, Tick);
                 }
 
-                SimTotalStationEvents.Raise(PanoramaStateChanged, this, new PanoramaStateChangedEventArgs(PanoramaState.Running));
+                SimEvents.Raise(PanoramaStateChanged, this, new PanoramaStateChangedEventArgs(PanoramaState.Running));
             }, callback, null);
         }
 
@@ -298,7 +298,7 @@ namespace Brimeto.Ssi.Simulation
                     _state = PanoramaState.Stopped;
                 }
 
-                SimTotalStationEvents.Raise(PanoramaStateChanged, this, new PanoramaStateChangedEventArgs(PanoramaState.Stopped));
+                SimEvents.Raise(PanoramaStateChanged, this, new PanoramaStateChangedEventArgs(PanoramaState.Stopped));
             }, callback, null);
         }
 
@@ -359,11 +359,11 @@ namespace Brimeto.Ssi.Simulation
             }
 
             var capture = _camera.Capture(settings, ImageFormat.Jpeg, string.Format("Panorama {0}/{1}", index + 1, total), ha, va);
-            SimTotalStationEvents.Raise(PanoramaImage, this, new PanoramaUpdateEventArgs(capture));
-            SimTotalStationEvents.Raise(PanoramaStatusUpdate, this, new PanoramaStatusUpdateEventArgs(estimate));
+            SimEvents.Raise(PanoramaImage, this, new PanoramaUpdateEventArgs(capture));
+            SimEvents.Raise(PanoramaStatusUpdate, this, new PanoramaStatusUpdateEventArgs(estimate));
             if (estimate.ImagesCompleted == total)
             {
-                SimTotalStationEvents.Raise(PanoramaStateChanged, this, new PanoramaStateChangedEventArgs(PanoramaState.Completed));
+                SimEvents.Raise(PanoramaStateChanged, this, new PanoramaStateChangedEventArgs(PanoramaState.Completed));
             }
         }
     }
@@ -492,7 +492,7 @@ namespace Brimeto.Ssi.Simulation
                 _state = state;
             }
 
-            SimTotalStationEvents.Raise(FocusStateChanged, this, new FocusStateChangedEventArgs(state));
+            SimEvents.Raise(FocusStateChanged, this, new FocusStateChangedEventArgs(state));
         }
     }
 }

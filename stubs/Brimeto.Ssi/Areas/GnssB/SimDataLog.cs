@@ -572,7 +572,7 @@ namespace Brimeto.Ssi.Simulation.GnssB
                 info = LogEpochs(DateTime.UtcNow);
             }
 
-            GnssBEvents.Raise(LogInfoUpdate, this, new LogInfoUpdateEventArgs(info));
+            SimEvents.Raise(LogInfoUpdate, this, new LogInfoUpdateEventArgs(info));
         }
 
         private SimLogInfoContainer LogEpochs(DateTime now)
@@ -763,7 +763,7 @@ namespace Brimeto.Ssi.Simulation.GnssB
 
                     var from = content.Length * (step - 1) / 10;
                     output.Write(content, from, (content.Length * step / 10) - from);
-                    GnssBEvents.Raise(FileImportProgress, this, new FileImportProgressEventArgs(step * 10));
+                    SimEvents.Raise(FileImportProgress, this, new FileImportProgressEventArgs(step * 10));
                     Thread.Sleep(20);
                 }
             }
@@ -790,7 +790,7 @@ namespace Brimeto.Ssi.Simulation.GnssB
                 }
 
                 File.Delete(files[i]);
-                GnssBEvents.Raise(DeleteFilesProgress, this, new DeleteFilesProgressEventArgs((i + 1) * 100 / files.Count));
+                SimEvents.Raise(DeleteFilesProgress, this, new DeleteFilesProgressEventArgs((i + 1) * 100 / files.Count));
                 Thread.Sleep(20);
             }
         }

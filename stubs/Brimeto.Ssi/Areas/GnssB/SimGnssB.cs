@@ -55,32 +55,6 @@ namespace Brimeto.Ssi.Simulation
 
 namespace Brimeto.Ssi.Simulation.GnssB
 {
-    internal static class GnssBEvents
-    {
-        /// <summary>
-        /// Raises an event outside any lock. A subscriber that fails (for example a panel closed
-        /// while its call was pending) must not stop the instrument's stream.
-        /// </summary>
-        public static void Raise<T>(EventHandler<T> handler, object sender, T args) where T : EventArgs
-        {
-            if (handler == null)
-            {
-                return;
-            }
-
-            foreach (EventHandler<T> single in handler.GetInvocationList())
-            {
-                try
-                {
-                    single(sender, args);
-                }
-                catch (Exception)
-                {
-                }
-            }
-        }
-    }
-
     /// <summary>The receiver's state that several interfaces share.</summary>
     internal class GnssBState
     {
@@ -294,8 +268,8 @@ namespace Brimeto.Ssi.Simulation.GnssB
             }
 
             _streamingState = StreamingState.Started;
-            _stream.Start(1000, () => GnssBEvents.Raise(SatellitesUpdate, this, new SatelliteUpdateEventArgs(Current())));
-            GnssBEvents.Raise(StreamingStateChanged, this, new StreamingStateChangedEventArgs(StreamingState.Started));
+            _stream.Start(1000, () => SimEvents.Raise(SatellitesUpdate, this, new SatelliteUpdateEventArgs(Current())));
+            SimEvents.Raise(StreamingStateChanged, this, new StreamingStateChangedEventArgs(StreamingState.Started));
         }
 
         public void StopSatelliteStreaming()
@@ -307,7 +281,7 @@ namespace Brimeto.Ssi.Simulation.GnssB
 
             _stream.Stop();
             _streamingState = StreamingState.Stopped;
-            GnssBEvents.Raise(StreamingStateChanged, this, new StreamingStateChangedEventArgs(StreamingState.Stopped));
+            SimEvents.Raise(StreamingStateChanged, this, new StreamingStateChangedEventArgs(StreamingState.Stopped));
         }
 
         public void SetSatelliteEnabled(ISatellite satellite, bool enabled)
@@ -578,7 +552,7 @@ namespace Brimeto.Ssi.Simulation.GnssB
 
                 if (started)
                 {
-                    GnssBEvents.Raise(StreamingStateChanged, this, new StreamingStateChangedEventArgs(StreamingState.Started));
+                    SimEvents.Raise(StreamingStateChanged, this, new StreamingStateChangedEventArgs(StreamingState.Started));
                 }
             }, callback, state);
         }
@@ -602,7 +576,7 @@ namespace Brimeto.Ssi.Simulation.GnssB
 
                 if (stopped)
                 {
-                    GnssBEvents.Raise(StreamingStateChanged, this, new StreamingStateChangedEventArgs(StreamingState.Stopped));
+                    SimEvents.Raise(StreamingStateChanged, this, new StreamingStateChangedEventArgs(StreamingState.Stopped));
                 }
             }, callback, state);
         }
@@ -673,7 +647,7 @@ namespace Brimeto.Ssi.Simulation.GnssB
         private void Tick()
         {
             var tilt = Tilt();
-            GnssBEvents.Raise(TiltValuesChanged, this, new TiltValuesChangedEventArgs(tilt));
+            SimEvents.Raise(TiltValuesChanged, this, new TiltValuesChangedEventArgs(tilt));
             Update(tilt);
         }
 
@@ -692,7 +666,7 @@ namespace Brimeto.Ssi.Simulation.GnssB
                 _state = state;
             }
 
-            GnssBEvents.Raise(ElectronicBubbleStateChanged, this, new ElectronicBubbleStateChangedEventArgs(state));
+            SimEvents.Raise(ElectronicBubbleStateChanged, this, new ElectronicBubbleStateChangedEventArgs(state));
         }
 
         private ElectronicBubbleState StateOf(TiltXY tilt)

@@ -256,7 +256,7 @@ namespace Brimeto.Ssi.Simulation
 
         private void RaiseStateChanged()
         {
-            SimTotalStationEvents.Raise(MeasurementStateChanged, this, new MeasurementStateChangedEventArgs(_measurementState));
+            SimEvents.Raise(MeasurementStateChanged, this, new MeasurementStateChangedEventArgs(_measurementState));
         }
 
         public IObservationContainer EndMeasure(IAsyncResult asyncResult)
@@ -339,7 +339,7 @@ namespace Brimeto.Ssi.Simulation
                 failure = new InvalidTrackingObservationsException("The target was lost.", observations) { IsTargetLostOnMeasurement = true };
             }
 
-            SimTotalStationEvents.Raise(NewTrackingObservations, this, new TrackingObservationsEventArgs(observations, failure));
+            SimEvents.Raise(NewTrackingObservations, this, new TrackingObservationsEventArgs(observations, failure));
         }
 
         public void EndStartTracking(IAsyncResult asyncResult)
@@ -363,7 +363,7 @@ namespace Brimeto.Ssi.Simulation
 
         private void RaiseState()
         {
-            SimTotalStationEvents.Raise(TrackingStateChanged, this, new TrackingStateChangedEventArgs(TrackingState));
+            SimEvents.Raise(TrackingStateChanged, this, new TrackingStateChangedEventArgs(TrackingState));
         }
     }
 }

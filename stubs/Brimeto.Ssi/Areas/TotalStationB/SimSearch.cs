@@ -230,7 +230,7 @@ namespace Brimeto.Ssi.Simulation
         private void SetState(SearchState searchState)
         {
             _searchState = searchState;
-            SimTotalStationEvents.Raise(SearchStateChanged, this, new SearchStateChangedEventArgs(searchState));
+            SimEvents.Raise(SearchStateChanged, this, new SearchStateChangedEventArgs(searchState));
         }
 
         public void EndSearch(IAsyncResult asyncResult)

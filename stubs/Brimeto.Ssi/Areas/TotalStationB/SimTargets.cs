@@ -2,38 +2,10 @@
 // knows, the current target, and the ISsiTargets interface that sets it.
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using Brimeto.Ssi.Interfaces.TotalStation.Targets;
 
 namespace Brimeto.Ssi.Simulation
 {
-    internal static class SimTotalStationEvents
-    {
-        /// <summary>
-        /// Raises the event to each subscriber; as an instrument would, it goes on when one fails
-        /// (e.g. a panel closed while the change was on its way).
-        /// </summary>
-        public static void Raise<T>(EventHandler<T> handler, object sender, T args) where T : EventArgs
-        {
-            if (handler == null)
-            {
-                return;
-            }
-
-            foreach (EventHandler<T> subscriber in handler.GetInvocationList())
-            {
-                try
-                {
-                    subscriber(sender, args);
-                }
-                catch (Exception x)
-                {
-                    Trace.WriteLine(x);
-                }
-            }
-        }
-    }
-
     /// <summary>A target with default settings; copied whenever it crosses the interface.</summary>
     internal class SimTarget : ITarget
     {
@@ -236,7 +208,7 @@ namespace Brimeto.Ssi.Simulation
             return SimAsync.Run(() =>
             {
                 var current = _station.SetCurrentTarget(target);
-                SimTotalStationEvents.Raise(TargetChanged, this, new TargetChangedEventArgs(current));
+                SimEvents.Raise(TargetChanged, this, new TargetChangedEventArgs(current));
             }, callback, state);
         }
 
