@@ -188,8 +188,10 @@ namespace Brimeto.Ssi.SampleApp.Controls
             if (comboBoxCorrectionDataSourceType.Items.Count > 0)
                 comboBoxCorrectionDataSourceType.SelectedIndex = 0;
 
-            // Prefers the last used correction source type over the first one in the list.
-            if (_rtk.SurveySettings != null && _rtk.SurveySettings.CorrectionDataSource != null)
+            // Prefers the last used correction source type over the first one in the list, when
+            // the list holds it.
+            if (_rtk.SurveySettings != null && _rtk.SurveySettings.CorrectionDataSource != null
+                && comboBoxCorrectionDataSourceType.Items.Contains(_rtk.SurveySettings.CorrectionDataSource.Type))
             {
                 comboBoxCorrectionDataSourceType.SelectedItem = _rtk.SurveySettings.CorrectionDataSource.Type;
             }

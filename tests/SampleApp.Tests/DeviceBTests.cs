@@ -325,6 +325,25 @@ namespace SampleApp.Tests
         }
 
         [Fact]
+        public void Video_OfTheOldCameraIsNoLongerShownAfterACameraSwitch()
+        {
+            using (var rig = PanelRig.TotalStation())
+            {
+                rig.Open<UCVision>(InterfaceConfiguration.SsiVision);
+                var cameras = rig.Find<ComboBox>("_cbCameraIds");
+                cameras.SelectedIndex = 1;
+                PanelRig.Pump();
+                Click(Tab(rig, "Video"), "_btnStart");
+                rig.WaitForStatus("Start video ok");
+                PanelRig.WaitFor(() => Picture(rig.Panel).Image != null);
+
+                cameras.SelectedIndex = 0;
+                PanelRig.Pump(500);
+                Assert.Null(Picture(rig.Panel).Image);
+            }
+        }
+
+        [Fact]
         public void Focus_SetsModeDistanceAndStep()
         {
             using (var rig = PanelRig.TotalStation())

@@ -204,6 +204,75 @@ namespace SampleApp.Tests
         }
 
         [Fact]
+        public void RtkSurveyPanelOpensAfterARadioSurveyAndOffersTheOtherLinksSources()
+        {
+            UCRTKSurvey panel;
+            using (var rig = OpenSurvey(out panel))
+            {
+                rig.Find<ComboBox>("comboBoxLinkParameterTypes").SelectedItem = LinkParameterType.Radio;
+                rig.Click("buttonStartSurvey");
+                rig.WaitForStatus("RTK Survey start ok");
+
+                // The panel as the main window opens it again: the last link and source come back.
+                rig.Open<UCRTKSurvey>(InterfaceConfiguration.SsiRtkSurvey);
+                Assert.Equal(LinkParameterType.Radio, rig.Find<ComboBox>("comboBoxLinkParameterTypes").SelectedItem);
+                Assert.Equal(CorrectionDataSourceType.RadioBroadcast, rig.Find<ComboBox>("comboBoxCorrectionDataSourceType").SelectedItem);
+                rig.Find<ComboBox>("comboBoxLinkParameterTypes").SelectedItem = LinkParameterType.ReceiverModem;
+                Assert.Equal(CorrectionDataSourceType.NTRIP, rig.Find<ComboBox>("comboBoxCorrectionDataSourceType").SelectedItem);
+            }
+        }
+
+        [Fact]
+        public void RtkSurveyStartsAndEndsAfterAnEarlierPanelWasClosed()
+        {
+            UCRTKSurvey panel;
+            using (var rig = OpenSurvey(out panel))
+            {
+                // The main window disposes a panel when another node is chosen.
+                rig.Host.Controls.Remove(panel);
+                panel.Dispose();
+
+                rig.Open<UCRTKSurvey>(InterfaceConfiguration.SsiRtkSurvey);
+                rig.Find<ComboBox>("comboBoxLinkParameterTypes").SelectedItem = LinkParameterType.Radio;
+                rig.Click("buttonStartSurvey");
+                rig.WaitForStatus("RTK Survey start ok");
+                rig.Click("buttonEndSurvey");
+                rig.WaitForStatus("RTK Survey end ok");
+            }
+        }
+
+        [Fact]
+        public void RtkSurveyAsksForTheMountPointOncePerStart()
+        {
+            UCRTKSurvey panel;
+            using (var rig = OpenSurvey(out panel))
+            {
+                Type(rig, "Host", "localhost");
+                Type(rig, "User", "surveyor");
+                Type(rig, "Password", "secret");
+                var dialogs = new System.Collections.Generic.HashSet<Form>();
+                using (var timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        var dialog = Application.OpenForms.Cast<Form>().ToList().FirstOrDefault(f => f.Modal);
+                        if (dialog != null && dialogs.Add(dialog))
+                        {
+                            In<Button>(dialog, "buttonCancel").PerformClick();
+                        }
+                    };
+                    timer.Start();
+                    for (int start = 1; start <= 3; start++)
+                    {
+                        rig.Click("buttonStartSurvey");
+                        rig.WaitForStatus("NTRIP connection failed: mount point wrong?");
+                        Assert.Equal(start, dialogs.Count);
+                    }
+                }
+            }
+        }
+
+        [Fact]
         public void RtkSurveySavedConfigurationIsListedAndRestoresLinkAndSource()
         {
             var file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Brimeto", "SSI Sample Application", "rtkconfiguration.xml");

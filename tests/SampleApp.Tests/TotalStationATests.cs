@@ -145,6 +145,24 @@ namespace SampleApp.Tests
         }
 
         [Fact]
+        public void CalibrationLocksItsTypeWhileRunningAndRunsAgainWithTheStepDone()
+        {
+            using (var rig = PanelRig.TotalStation())
+            {
+                rig.Open<UCCalibration>(InterfaceConfiguration.SsiCalibration);
+                var combo = SelectCalibration(rig, "CollimationError");
+                rig.Click("buttonDone");
+                rig.Find<Button>("button1").PerformClick();
+                Assert.False(combo.Enabled);
+                rig.WaitForStatus("CollimationError calibration ok");
+                PanelRig.WaitFor(() => combo.Enabled);
+
+                RunCalibration(rig, "CollimationError calibration ok");
+                Assert.False(rig.Find<Button>("buttonDone").Enabled);
+            }
+        }
+
+        [Fact]
         public void CalibrationReportsWhyItFailed()
         {
             using (var rig = PanelRig.TotalStation())

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Brimeto.Ssi.Interfaces.Vision;
 using Brimeto.Ssi.Interfaces.Vision.Camera;
@@ -37,7 +38,7 @@ namespace Brimeto.Ssi.SampleApp.Controls.Vision
 
         private void UcImageDisplay1OnPixelClicked(double normalizedCol, double normalizedRow)
         {
-            foreach (TabPage tp in _tcActions.TabPages)
+            foreach (TabPage tp in _tcActions.TabPages.Cast<TabPage>().ToArray())
             {
                 // Each page holds its action as its only control, as InitializeAndAddActionTab
                 // adds it. Clicks go to every tab, not just the selected one.
@@ -93,7 +94,7 @@ namespace Brimeto.Ssi.SampleApp.Controls.Vision
             var cameraInformation = (CameraInformation)_cbCameraIds.SelectedItem;
 
             // Clear actions tabpages
-            foreach (TabPage tp in _tcActions.TabPages)
+            foreach (TabPage tp in _tcActions.TabPages.Cast<TabPage>().ToArray())
             {
                 foreach (Control c in tp.Controls)
                 {

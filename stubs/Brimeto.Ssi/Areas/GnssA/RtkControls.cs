@@ -1,7 +1,7 @@
 // Stand-in for the device SDK's RTK UI components (Brimeto.Ssi.Components.Controls.Rtk): editors of
 // link parameters, correction data sources and RTK features, their factory and the NTRIP
 // source-table dialog. Each editor shows one row per public settable property of the object it
-// edits and writes the typed values back when the object is read.
+// is given and, on every read, hands out a new object of that type carrying the typed values.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -28,11 +28,7 @@ namespace Brimeto.Ssi.Components.Controls.Rtk
 
         protected object Target
         {
-            get
-            {
-                WriteBack();
-                return _target;
-            }
+            get { return Read(); }
 
             set
             {
@@ -77,32 +73,41 @@ namespace Brimeto.Ssi.Components.Controls.Rtk
             }
         }
 
-        /// <summary>Writes the boxes into the object; a box that does not convert keeps the old value.</summary>
-        private void WriteBack()
+        /// <summary>
+        /// A new object with the boxes' values; the given object is never changed, and a box that
+        /// does not convert shows and keeps the given object's value.
+        /// </summary>
+        private object Read()
         {
+            if (_target == null)
+            {
+                return null;
+            }
+
+            var copy = Activator.CreateInstance(_target.GetType());
             foreach (var pair in _editors)
             {
                 var combo = pair.Value as ComboBox;
                 if (combo != null)
                 {
-                    if (combo.SelectedItem != null)
-                    {
-                        pair.Key.SetValue(_target, combo.SelectedItem, null);
-                    }
-
+                    pair.Key.SetValue(copy, combo.SelectedItem ?? pair.Key.GetValue(_target, null), null);
                     continue;
                 }
 
                 try
                 {
                     var converter = TypeDescriptor.GetConverter(pair.Key.PropertyType);
-                    pair.Key.SetValue(_target, converter.ConvertFromString(null, CultureInfo.CurrentCulture, pair.Value.Text), null);
+                    pair.Key.SetValue(copy, converter.ConvertFromString(null, CultureInfo.CurrentCulture, pair.Value.Text), null);
                 }
                 catch (Exception)
                 {
-                    pair.Value.Text = Convert.ToString(pair.Key.GetValue(_target, null), CultureInfo.CurrentCulture);
+                    var kept = pair.Key.GetValue(_target, null);
+                    pair.Key.SetValue(copy, kept, null);
+                    pair.Value.Text = Convert.ToString(kept, CultureInfo.CurrentCulture);
                 }
             }
+
+            return copy;
         }
     }
 

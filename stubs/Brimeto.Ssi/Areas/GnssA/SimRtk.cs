@@ -321,11 +321,7 @@ namespace Brimeto.Ssi.Simulation
 
         private void RaiseState(SurveyState state)
         {
-            var handler = SurveyStateChanged;
-            if (handler != null)
-            {
-                handler(this, new SurveyStateChangedEventArgs(state));
-            }
+            SimEvents.Raise(SurveyStateChanged, this, new SurveyStateChangedEventArgs(state));
         }
 
         private void SetXFill(XFillState state)

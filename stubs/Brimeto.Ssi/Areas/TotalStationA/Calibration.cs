@@ -330,7 +330,8 @@ namespace Brimeto.Ssi.Simulation
 
         public string Description { get; private set; }
 
-        public bool IsConfirmed { get; set; }
+        /// <summary>Lasts as long as the calibration object the step belongs to.</summary>
+        public bool IsConfirmed { get; private set; }
 
         public void Confirm()
         {
@@ -402,9 +403,25 @@ namespace Brimeto.Ssi.Simulation
         {
             bool ignoreWarning = (parameters ?? new ICalibrationParameter[0]).OfType<ICalibrationParameterIgnoreWarning>().Any(p => p.Ignore);
             var station = _owner.Station;
-            return SimAsync.Run(() =>
+            // The calibration is active from this call until the run ends; when another one runs,
+            // End reports it.
+            Exception busy = null;
+            try
             {
                 _owner.Activate(_type);
+            }
+            catch (WorkingModeException x)
+            {
+                busy = x;
+            }
+
+            return SimAsync.Run(() =>
+            {
+                if (busy != null)
+                {
+                    throw busy;
+                }
+
                 try
                 {
                     var unconfirmed = _steps.FirstOrDefault(s => s.Type == CalibrationStepType.Manual && !s.IsConfirmed);
@@ -420,10 +437,6 @@ namespace Brimeto.Ssi.Simulation
 
                     CheckRequirements(station);
                     _run(station, ignoreWarning);
-                    foreach (var step in _steps)
-                    {
-                        step.IsConfirmed = false;
-                    }
                 }
                 finally
                 {
