@@ -42,6 +42,7 @@ namespace Brimeto.Csi.IO.Win32
 				}
 
 				var val = key.GetValue("Name");
+				key.Close();
 				if (val == null)
 				{
 					continue;
@@ -52,6 +53,7 @@ namespace Brimeto.Csi.IO.Win32
 				var device = new BluetoothDevice(Encoding.ASCII.GetString((byte[])val), subKeyName.ToUpper(), LinkType.BluetoothPaired);
                 blueToothDevices.Add(device);
 			}
+			rkey.Close();
 			return blueToothDevices;
 		}
 

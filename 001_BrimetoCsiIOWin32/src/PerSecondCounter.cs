@@ -7,7 +7,8 @@ namespace Brimeto.Csi.IO.Win32
 {
     /// <summary>
     /// Samples a growing counter every 2000 ms and averages the differences between samples. Each
-    /// queued value is the change over one timer interval.
+    /// queued value is the change over one timer interval; the average is turned into a change per
+    /// second.
     /// </summary>
     class PerSecondCounter
     {
@@ -102,8 +103,8 @@ namespace Brimeto.Csi.IO.Win32
                 return 0;
             }
 
-            // Integer division truncates, e.g. differences 3 and 4 give 3.
-            return _bytesQueue.Sum() / _bytesQueue.Count;
+            // The result is truncated, e.g. differences 6 and 8 over 2000 ms give 3.
+            return (long)(_bytesQueue.Sum() / (_bytesQueue.Count * _bpsTimer.Interval / 1000));
         }
 
         public delegate void LongPerSecondUpdateDelegate(long longPerSecond);

@@ -35,6 +35,8 @@ namespace Brimeto.Csi.IO.Win32
         {
             if (WiFi.Instance.WifiAvailiable)
             {
+                // A signal left from an earlier scan is cleared, so the wait is for this scan.
+                _scanCompleteEvent.Reset();
                 WiFi.Instance.ScanAccessPoints();
                 // Waits at most 5 seconds for the scan. On timeout it lists what the driver
                 // already knows. Each pass creates a new device per access point.

@@ -31,7 +31,7 @@ namespace Brimeto.Csi.IO.Win32.WifiInternal
 
         public enum Dot11CipherAlgorithm { None, WEP40, WEP104, WEP, TKIP, CCMP }
 
-        public enum Dot11AuthAlgorithm { IEEE80211_Open, IEEE80211_SharedKey, WPA, WPA_PSK }
+        public enum Dot11AuthAlgorithm { IEEE80211_Open, IEEE80211_SharedKey, WPA, WPA_PSK, RSNA, RSNA_PSK }
 
         public enum Dot11BssType { Infrastructure, Independent }
 
@@ -271,7 +271,7 @@ namespace Brimeto.Csi.IO.Win32.WifiInternal
         }
     }
 
-    /// <summary>An access point of the setting csi.accessPoints: "ssid,cipher,auth,bssType,key,ipv4,signal".</summary>
+    /// <summary>An access point of the setting csi.accessPoints: "ssid,cipher,auth,bssType,key,ipv4,signal"; ipv4 is the address an interface connected to it is given.</summary>
     internal class SimulatedAccessPoint
     {
         public string Ssid;
@@ -317,15 +317,15 @@ namespace Brimeto.Csi.IO.Win32.WifiInternal
         }
     }
 
-    /// <summary>The IP side of the connected interface: the DHCP server is the access point, and bytes keep arriving.</summary>
+    /// <summary>The IP side of the connected interface: it holds the address it was given on the network, and bytes keep arriving.</summary>
     internal class SimulatedNetworkInterface : NetworkInterface
     {
         private readonly Properties _properties;
         private readonly DateTime _since = DateTime.UtcNow;
 
-        public SimulatedNetworkInterface(IPAddress dhcpServer)
+        public SimulatedNetworkInterface(IPAddress address)
         {
-            _properties = new Properties(dhcpServer);
+            _properties = new Properties(address);
         }
 
         public override string Name { get { return "wlan0"; } }
@@ -333,7 +333,7 @@ namespace Brimeto.Csi.IO.Win32.WifiInternal
         public override NetworkInterfaceType NetworkInterfaceType { get { return NetworkInterfaceType.Wireless80211; } }
         public override OperationalStatus OperationalStatus { get { return OperationalStatus.Up; } }
         public override IPInterfaceProperties GetIPProperties() { return _properties; }
-        public override IPv4InterfaceStatistics GetIPv4Statistics() { return new Statistics((long)(DateTime.UtcNow - _since).TotalSeconds * 12500); }
+        public override IPv4InterfaceStatistics GetIPv4Statistics() { return new Statistics((long)((DateTime.UtcNow - _since).TotalSeconds * 12500)); }
 
         private class Addresses : IPAddressCollection
         {
@@ -344,11 +344,36 @@ namespace Brimeto.Csi.IO.Win32.WifiInternal
             public override IEnumerator<IPAddress> GetEnumerator() { return ((IEnumerable<IPAddress>)_addresses).GetEnumerator(); }
         }
 
+        private class Unicast : UnicastIPAddressInformationCollection
+        {
+            private readonly UnicastIPAddressInformation[] _addresses;
+            public Unicast(IPAddress address) { _addresses = new UnicastIPAddressInformation[] { new UnicastAddress(address) }; }
+            public override int Count { get { return _addresses.Length; } }
+            public override UnicastIPAddressInformation this[int index] { get { return _addresses[index]; } }
+            public override IEnumerator<UnicastIPAddressInformation> GetEnumerator() { return ((IEnumerable<UnicastIPAddressInformation>)_addresses).GetEnumerator(); }
+        }
+
+        private class UnicastAddress : UnicastIPAddressInformation
+        {
+            private readonly IPAddress _address;
+            public UnicastAddress(IPAddress address) { _address = address; }
+            public override IPAddress Address { get { return _address; } }
+            public override IPAddress IPv4Mask { get { throw new NotSupportedException(); } }
+            public override bool IsDnsEligible { get { throw new NotSupportedException(); } }
+            public override bool IsTransient { get { throw new NotSupportedException(); } }
+            public override long AddressPreferredLifetime { get { throw new NotSupportedException(); } }
+            public override long AddressValidLifetime { get { throw new NotSupportedException(); } }
+            public override long DhcpLeaseLifetime { get { throw new NotSupportedException(); } }
+            public override DuplicateAddressDetectionState DuplicateAddressDetectionState { get { throw new NotSupportedException(); } }
+            public override PrefixOrigin PrefixOrigin { get { throw new NotSupportedException(); } }
+            public override SuffixOrigin SuffixOrigin { get { throw new NotSupportedException(); } }
+        }
+
         private class Properties : IPInterfaceProperties
         {
-            private readonly IPAddress _dhcpServer;
-            public Properties(IPAddress dhcpServer) { _dhcpServer = dhcpServer; }
-            public override IPAddressCollection DhcpServerAddresses { get { return new Addresses(_dhcpServer); } }
+            private readonly IPAddress _address;
+            public Properties(IPAddress address) { _address = address; }
+            public override IPAddressCollection DhcpServerAddresses { get { throw new NotSupportedException(); } }
             public override IPAddressCollection DnsAddresses { get { return new Addresses(); } }
             public override IPAddressCollection WinsServersAddresses { get { return new Addresses(); } }
             public override string DnsSuffix { get { return string.Empty; } }
@@ -357,7 +382,7 @@ namespace Brimeto.Csi.IO.Win32.WifiInternal
             public override IPAddressInformationCollection AnycastAddresses { get { throw new NotSupportedException(); } }
             public override GatewayIPAddressInformationCollection GatewayAddresses { get { throw new NotSupportedException(); } }
             public override MulticastIPAddressInformationCollection MulticastAddresses { get { throw new NotSupportedException(); } }
-            public override UnicastIPAddressInformationCollection UnicastAddresses { get { throw new NotSupportedException(); } }
+            public override UnicastIPAddressInformationCollection UnicastAddresses { get { return new Unicast(_address); } }
             public override IPv4InterfaceProperties GetIPv4Properties() { throw new NotSupportedException(); }
             public override IPv6InterfaceProperties GetIPv6Properties() { throw new NotSupportedException(); }
         }

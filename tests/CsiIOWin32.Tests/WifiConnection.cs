@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Brimeto.Csi.IO.StandIns;
@@ -15,7 +16,8 @@ namespace Brimeto.Csi.IO.Win32.Tests
         {
             StandInSettings.Set(StandInSettings.AccessPointsKey,
                 "Lab,TKIP,WPA_PSK,Infrastructure,lab-secret,127.0.0.2,70;Guest,None,IEEE80211_Open,Infrastructure,,127.0.0.3,90;" +
-                "Field,WEP,IEEE80211_SharedKey,Independent,0A1B2C3D4E,127.0.0.4,40");
+                "Field,WEP,IEEE80211_SharedKey,Independent,0A1B2C3D4E,127.0.0.4,40;Office,CCMP,RSNA_PSK,Infrastructure,office-key,127.0.0.5,50;" +
+                "La,None,IEEE80211_Open,Infrastructure,,127.0.0.6,60");
         }
 
         private static IWifiDevice Find(string ssid, string key)
@@ -56,10 +58,72 @@ namespace Brimeto.Csi.IO.Win32.Tests
                 Assert.Contains("<encryption>TKIP</encryption>", profile);
                 Assert.Contains("<keyType>passPhrase</keyType>", profile);
                 Assert.Contains("<keyMaterial>lab-secret</keyMaterial>", profile);
+                Assert.False(WiFi.Instance.GetAccessPoints().Single(a => a.ConnectionName == "Lab").IsDisconnected);
+                Assert.True(WiFi.Instance.GetAccessPoints().Single(a => a.ConnectionName == "Guest").IsDisconnected);
             }
             finally
             {
                 DisconnectAndWait(lab);
+            }
+        }
+
+        [Fact]
+        public void AWpa2AccessPointConnectsWithAnAesProfile()
+        {
+            var office = Find("Office", "office-key");
+            try
+            {
+                office.Connect(DoEvents);
+
+                Assert.Equal(ConnectionState.Connected, office.ConnectionStatus.ConnectionState);
+                var profile = StoredProfile("Office");
+                Assert.Contains("<authentication>WPA2PSK</authentication>", profile);
+                Assert.Contains("<encryption>AES</encryption>", profile);
+            }
+            finally
+            {
+                DisconnectAndWait(office);
+            }
+        }
+
+        [Fact]
+        public void ThroughputIsReportedInBytesPerSecond()
+        {
+            // The stand-in's interface receives 12500 bytes each second.
+            var lab = Find("Lab", "lab-secret");
+            try
+            {
+                lab.Connect(DoEvents);
+                for (var i = 0; i < 80 && lab.ConnectionStatus.BitsPerSecond == 0; i++)
+                {
+                    Thread.Sleep(100);
+                }
+
+                Assert.InRange(lab.ConnectionStatus.BitsPerSecond, 11000, 14000);
+            }
+            finally
+            {
+                DisconnectAndWait(lab);
+            }
+        }
+
+        [Fact]
+        public void ConnectingANetworkWhoseNameIsPartOfAnotherLeavesTheOtherDisconnected()
+        {
+            var wifi = Discovery.Run().OfType<IWifiDevice>().ToList();
+            var lab = wifi.Single(d => d.Name == "Lab");
+            var la = wifi.Single(d => d.Name == "La");
+            try
+            {
+                la.Connect(DoEvents);
+                Thread.Sleep(200);
+
+                Assert.Equal(ConnectionState.Connected, la.ConnectionStatus.ConnectionState);
+                Assert.Equal(ConnectionState.Disconnected, lab.ConnectionStatus.ConnectionState);
+            }
+            finally
+            {
+                DisconnectAndWait(la);
             }
         }
 
@@ -99,18 +163,24 @@ namespace Brimeto.Csi.IO.Win32.Tests
         {
             var lab = Find("Lab", "lab-secret");
             lab.Connect(DoEvents);
+            var statuses = new List<WiFi.WifiStatus>();
+            EventHandler<WiFi.WifiStatusEventArgs> record = (s, e) => { lock (statuses) statuses.Add(e.NewStatus); };
+            WiFi.Instance.ConnectionStatusChanged += record;
 
             DisconnectAndWait(lab);
+            WiFi.Instance.ConnectionStatusChanged -= record;
 
             Assert.Equal(ConnectionState.Disconnected, lab.ConnectionStatus.ConnectionState);
             Assert.Null(StoredProfile("Lab"));
+            Assert.True(WiFi.Instance.GetAccessPoints().Single(a => a.ConnectionName == "Lab").IsDisconnected);
+            lock (statuses) Assert.Equal(new[] { WiFi.WifiStatus.Disconnecting, WiFi.WifiStatus.Disconnected }, statuses.ToArray());
         }
 
         [Fact]
         public void AKeyThatDoesNotSuitTheCipherIsRefusedBeforeAnyProfileIsStored()
         {
-            // WEP keys are upper-case hex; the WEP profile then carries a network key in slot 0.
-            var field = Find("Field", "0a1b2c3d4e");
+            // WEP keys are hex; the WEP profile then carries a network key in slot 0.
+            var field = Find("Field", "0A1B2C3D4G");
             Assert.Throws<ArgumentException>(() => field.Connect(DoEvents));
             Assert.Null(StoredProfile("Field"));
 
@@ -136,11 +206,11 @@ namespace Brimeto.Csi.IO.Win32.Tests
         public void KeyRulesFollowTheCipher()
         {
             Assert.True(PasswordHelper.IsValid("", Wlan.Dot11CipherAlgorithm.None));
-            foreach (var wep in new[] { "0A1B2C3D4E", new string('F', 26), new string('9', 40) })
+            foreach (var wep in new[] { "0A1B2C3D4E", "0a1b2c3d4e", new string('F', 26), new string('9', 40) })
             {
                 Assert.True(PasswordHelper.IsValid(wep, Wlan.Dot11CipherAlgorithm.WEP));
             }
-            foreach (var wep in new[] { null, "0a1b2c3d4e", "0A1B2C3D4G", "0A1B2C3D4E5F" })
+            foreach (var wep in new[] { null, "0A1B2C3D4G", "0A1B2C3D4E5F" })
             {
                 Assert.False(PasswordHelper.IsValid(wep, Wlan.Dot11CipherAlgorithm.WEP));
             }

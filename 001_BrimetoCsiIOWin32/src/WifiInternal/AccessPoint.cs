@@ -91,9 +91,10 @@ namespace Brimeto.Csi.IO.Win32.WifiInternal
                 _perSecondCounter.Stop();
             }
 
-            if (ConnectionStatusChangedEvent != null)
+            var handler = ConnectionStatusChangedEvent;
+            if (handler != null)
             {
-                ConnectionStatusChangedEvent(this, new WiFi.WifiStatusEventArgs(newStatus));
+                handler(this, new WiFi.WifiStatusEventArgs(newStatus));
             }
         }
         #endregion
@@ -115,10 +116,9 @@ namespace Brimeto.Csi.IO.Win32.WifiInternal
                 return false;
             }
 
-            // Unlike ConnectionName, this decodes the whole SSID buffer rather than SSIDLength
-            // bytes. It then uses Contains, so a profile name that is part of the SSID counts as
-            // the same network.
-            return Encoding.ASCII.GetString(network.dot11Ssid.SSID).Contains(profileName) || network.profileName.Equals(profileName);
+            // Like ConnectionName, this decodes SSIDLength bytes; the SSID or the network's profile
+            // name must equal the profile name.
+            return Encoding.ASCII.GetString(network.dot11Ssid.SSID, 0, (int)network.dot11Ssid.SSIDLength).Equals(profileName) || network.profileName.Equals(profileName);
         }
         #endregion
 
@@ -200,10 +200,10 @@ namespace Brimeto.Csi.IO.Win32.WifiInternal
         {
             get
             {
-                // The address comes from the DHCP server list; it is IPAddress.None when there is
-                // no usable IPv4 entry. NetworkInterface is dereferenced directly, unlike in the
-                // counter's getter.
-                var ip = GetIpV4(_interface.NetworkInterface.GetIPProperties().DhcpServerAddresses) ?? IPAddress.None;
+                // The address comes from the interface's unicast addresses; it is IPAddress.None
+                // when there is no usable IPv4 entry. NetworkInterface is dereferenced directly,
+                // unlike in the counter's getter.
+                var ip = GetIpV4(_interface.NetworkInterface.GetIPProperties().UnicastAddresses) ?? IPAddress.None;
                 return ip;
             }
         }
@@ -321,7 +321,7 @@ namespace Brimeto.Csi.IO.Win32.WifiInternal
         /// </summary>
         public bool IsConnected
         {
-            // Needs a connected-or-linked-down state and a DHCP-derived address that is neither
+            // Needs a connected-or-linked-down state and an assigned address that is neither
             // None nor Loopback. ConnectedIP is queried twice, so the interface properties are
             // read twice.
             get { return IsConnectedOrLinkedDown && !this.ConnectedIP.Equals(IPAddress.None) && !this.ConnectedIP.Equals(IPAddress.Loopback); }
@@ -349,8 +349,8 @@ namespace Brimeto.Csi.IO.Win32.WifiInternal
         {
             get 
             { 
-                return _interface.InterfaceState != Wlan.WlanInterfaceState.Disconnected || 
-                    _interface.CurrentConnection.profileName == _network.profileName; 
+                return _interface.InterfaceState == Wlan.WlanInterfaceState.Disconnected || 
+                    !IsSameNetwork(_network, _interface.CurrentConnection.profileName); 
             }
         }
 

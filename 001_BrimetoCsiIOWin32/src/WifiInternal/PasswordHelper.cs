@@ -23,9 +23,8 @@ namespace Brimeto.Csi.IO.Win32.WifiInternal
                     return true;
 
                 case Wlan.Dot11CipherAlgorithm.WEP: //wep -> must be hex
-                    // Accepts 10, 26 or 40 characters of uppercase hex only; the regex is
-                    // case-sensitive, so a-f is rejected.
-                    return !string.IsNullOrEmpty(password) && (password.Length == 10 || password.Length == 26 || password.Length == 40) && (new Regex("^[0-9A-F]+$").IsMatch(password));
+                    // Accepts 10, 26 or 40 hex characters, in either case.
+                    return !string.IsNullOrEmpty(password) && (password.Length == 10 || password.Length == 26 || password.Length == 40) && (new Regex("^[0-9A-Fa-f]+$").IsMatch(password));
 
                 case Wlan.Dot11CipherAlgorithm.TKIP: // wpa
                 case Wlan.Dot11CipherAlgorithm.CCMP: // aes/wpa2

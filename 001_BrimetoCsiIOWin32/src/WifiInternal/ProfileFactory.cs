@@ -81,6 +81,8 @@ namespace Brimeto.Csi.IO.Win32.WifiInternal
             {
                 case Wlan.Dot11CipherAlgorithm.TKIP:
                     return "TKIP";
+                case Wlan.Dot11CipherAlgorithm.CCMP:
+                    return "AES";
                 case Wlan.Dot11CipherAlgorithm.None:
                     return "none";
                 case Wlan.Dot11CipherAlgorithm.WEP:
@@ -106,6 +108,10 @@ namespace Brimeto.Csi.IO.Win32.WifiInternal
                     return "WPA";
                 case Wlan.Dot11AuthAlgorithm.WPA_PSK:
                     return "WPAPSK";
+                case Wlan.Dot11AuthAlgorithm.RSNA:
+                    return "WPA2";
+                case Wlan.Dot11AuthAlgorithm.RSNA_PSK:
+                    return "WPA2PSK";
                 default:
                     throw new ArgumentException(String.Format("Authentication {0} not supported", auth), "auth");
             }

@@ -61,7 +61,7 @@ namespace Brimeto.Csi.IO.Win32.WifiInternal
                         OnConnectionStatusChanged(WifiStatus.Connected);
                         break;
                     case Wlan.WlanNotificationCodeAcm.Disconnected:
-                        OnConnectionStatusChanged(WifiStatus.Disconnecting);
+                        OnConnectionStatusChanged(WifiStatus.Disconnected);
                         break;
                 }
             }
@@ -195,7 +195,8 @@ namespace Brimeto.Csi.IO.Win32.WifiInternal
         }
 
         /// <summary>
-        /// WiFi itself raises only Connecting, Disconnecting, Connected, Scanning and ScanFinished.
+        /// WiFi itself raises only Connecting, Disconnecting, Disconnected, Connected, Scanning and
+        /// ScanFinished.
         /// </summary>
         public enum WifiStatus
         {
