@@ -18,7 +18,7 @@ namespace Brimeto.Ssi.SampleApp.Controls {
         /// Formatter used only to fill the field's initial text; parsing goes through Units.Angles
         /// instead.
         /// </summary>
-        private readonly UnitsAngle _angleDegrees = new UnitsAngle(AngleTypes.TwentyFourHr, 4);
+        private readonly UnitsAngle _angleDegrees = new UnitsAngle(AngleTypes.decimalDegrees, 4);
 
         public UCReferenceCircle(IStatusDisplay status, ISsiReferenceCircle referenceCircle)
             : base(status, referenceCircle) {

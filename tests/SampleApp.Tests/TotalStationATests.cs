@@ -325,6 +325,22 @@ namespace SampleApp.Tests
         }
 
         [Fact]
+        public void ReferenceCircleEditedStartAngleIsReadInDegrees()
+        {
+            using (var rig = PanelRig.TotalStation())
+            {
+                rig.Open<UCReferenceCircle>(InterfaceConfiguration.SsiReferenceCircle);
+                // The user types 9 before the pre-filled zero angle.
+                var ha = rig.Find<TextBox>("tbHa");
+                ha.Text = "9" + ha.Text;
+                rig.Click("_btnSetHorizontalAngles");
+                rig.WaitForStatus("Setting horizontal angle ok");
+
+                Assert.Equal(Units.Angles.Format(90 * Degree), ReadIdleAngles(rig)[0]);
+            }
+        }
+
+        [Fact]
         public void ServoFocusRefusesADistanceTooClose()
         {
             using (var rig = PanelRig.TotalStation())
