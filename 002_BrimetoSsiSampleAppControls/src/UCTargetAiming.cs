@@ -68,7 +68,12 @@ namespace Brimeto.Ssi.SampleApp.Controls
         /// </summary>
         private void GetTargetAiming()
         {
-            // Unboxing SelectedItem requires a selected entry.
+            // Unboxing SelectedItem requires a selected entry; with none there is nothing to get.
+            if (this.comboBox_TargetAiming.SelectedItem == null)
+            {
+                return;
+            }
+
             TargetAimingParameterType tapt = (TargetAimingParameterType)this.comboBox_TargetAiming.SelectedItem;
             this._Status.SetOperationBegin(CommandGet);
             switch (tapt)
@@ -80,9 +85,9 @@ namespace Brimeto.Ssi.SampleApp.Controls
                     this._Status.SetOperationSuccess(CommandGet);
                     break;
                 default:
-                    // Any other type only shows a message, and neither success nor failure is
-                    // reported.
+                    // Any other type shows a message and is reported as failed.
                     MessageBox.Show("Invalid TargetAimingType.");
+                    this._Status.SetOperationFail(CommandGet);
                     break;
             }
         }
@@ -151,9 +156,8 @@ namespace Brimeto.Ssi.SampleApp.Controls
                 this._Status.SetOperationBegin(CommandSet);
                 ITargetAimingParameter ltfp = this.CreateTargetAimingParameter();
                 // Returns before the instrument finishes. The result arrives in
-                // OnSetLostScanTimeCompleted, possibly on another thread.
+                // OnSetLostScanTimeCompleted, possibly on another thread, which reports it.
                 this._Interface.BeginSetTargetAimingParameter(ltfp, this.OnSetLostScanTimeCompleted);
-                this._Status.SetOperationSuccess(CommandSet);
             }
             catch (SsiException exception)
             {
@@ -173,7 +177,6 @@ namespace Brimeto.Ssi.SampleApp.Controls
         /// <param name="e"> Contain event data</param>
         private void btn_GetTargetAiming_Click(object sender, EventArgs e)
         {
-            this._Status.SetOperationBegin(CommandGet);
             try
             {
                 this.GetTargetAiming();

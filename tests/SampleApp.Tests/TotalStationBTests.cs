@@ -146,8 +146,8 @@ namespace SampleApp.Tests
 
                 time.Text = "7.5";
                 rig.Click("btn_SetTargetAiming");
-                // The panel reports success at once and again when the instrument completes.
-                PanelRig.WaitFor(() => rig.Status.Lines.Count(l => l == "Setting the time of TargetAiming ok") == 2);
+                // The panel reports success once, when the instrument completes.
+                PanelRig.WaitFor(() => rig.Status.Lines.Count(l => l == "Setting the time of TargetAiming ok") == 1);
                 time.Text = string.Empty;
                 rig.Click("btn_GetTargetAiming");
                 Assert.Equal("7.5", time.Text);
