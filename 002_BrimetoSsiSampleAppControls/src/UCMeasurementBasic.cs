@@ -179,8 +179,8 @@ namespace Brimeto.Ssi.SampleApp.Controls
             }
             catch (Exception ex)
             {
-                // The operation was already marked as begun, but on this path it is left without a
-                // success or fail status.
+                // The operation was already marked as begun, so it is marked failed here.
+                _Status.SetOperationFail("Measurement", ex);
                 MessageBox.Show(string.Format("Unable to create measurement parameter: {0}", ex.Message),
                     "Cannot start measurement", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
