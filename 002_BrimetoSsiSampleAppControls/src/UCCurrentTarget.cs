@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Brimeto.Ssi.SampleApp.Controls.Targets;
 using Brimeto.Ssi.Interfaces.TotalStation.Targets;
@@ -54,8 +55,11 @@ namespace Brimeto.Ssi.SampleApp.Controls
 
             _tbCurrentTargetType.Text = target.TargetType.ToString();
 
-            // Drops the previous target control before adding the one for the new target.
+            // Drops and disposes the previous target control before adding the one for the new
+            // target.
+            var previous = _PanelCurrentTarget.Controls.Cast<Control>().ToList();
             _PanelCurrentTarget.Controls.Clear();
+            previous.ForEach(control => control.Dispose());
 
             Control targetControl = TargetControlFactory.CreateTargetControl(target, true);
             targetControl.Dock = DockStyle.Fill;

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Brimeto.Ssi.Interfaces.TotalStation.Targets;
 using Brimeto.Ssi.SampleApp.Controls.Targets;
@@ -47,8 +48,10 @@ namespace Brimeto.Ssi.SampleApp.Controls
 
             Control ctrl = TargetControlFactory.CreateTargetControl(_newTarget, false);
             // The panel holds one editor at a time; _newTarget and _targetUC always refer to the
-            // editor just added.
+            // editor just added, and the previous editor is disposed.
+            var previous = _PanelNewTarget.Controls.Cast<Control>().ToList();
             _PanelNewTarget.Controls.Clear();
+            previous.ForEach(control => control.Dispose());
             _PanelNewTarget.Controls.Add(ctrl);
             _targetUC = (ITargetUC)ctrl;
         }
