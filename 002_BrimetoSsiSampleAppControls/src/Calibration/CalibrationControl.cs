@@ -127,7 +127,9 @@ namespace Brimeto.Ssi.SampleApp.Controls.Calibration
 
         private void PouplateSteps()
         {
+            var previousSteps = panelCalibrationStepControls.Controls.Cast<Control>().ToList();
             panelCalibrationStepControls.Controls.Clear();
+            previousSteps.ForEach(control => control.Dispose());
             // Each control is docked to the top, and a later top-docked control sits above earlier
             // ones; adding the steps in reverse therefore shows the first step at the top.
             foreach (ICalibrationStep step in _calibration.Steps.Reverse())
@@ -185,7 +187,7 @@ namespace Brimeto.Ssi.SampleApp.Controls.Calibration
             }
             catch (CompensatorCalibrationException exception)
             {
-                // If none of these flags is set, no failure is reported for this exception.
+                // If none of these flags is set, the exception itself is reported.
                 if (exception.ServoTurnFailed)
                 {
                     _status.SetOperationFail("Servo turn failed");
@@ -197,6 +199,10 @@ namespace Brimeto.Ssi.SampleApp.Controls.Calibration
                 else if (exception.IsTiltOutOfRange)
                 {
                     _status.SetOperationFail("Tilt is out of range");
+                }
+                else
+                {
+                    _status.SetOperationFail("Calibration", exception);
                 }
             }
             catch (InvalidCalibrationPositionException exception)
@@ -221,6 +227,10 @@ namespace Brimeto.Ssi.SampleApp.Controls.Calibration
                 else if (exception.IsTargetEnvironmentDisturbed)
                 {
                     _status.SetOperationFail("Target environment disturbed");
+                }
+                else
+                {
+                    _status.SetOperationFail("Calibration", exception);
                 }
             }
             catch (CalibrationResultException)

@@ -5,8 +5,8 @@ namespace Brimeto.Ssi.SampleApp.Controls.Calibration.Step
 {
     /// <summary>
     /// Shows one calibration step. CalibrationControl picks the derived control by the step's type,
-    /// sets the status display, then calls Init. Step controls are dropped without Dispose, so they
-    /// subscribe to nothing.
+    /// sets the status display, then calls Init. Step controls subscribe to nothing; they are
+    /// disposed when CalibrationControl shows another calibration.
     /// </summary>
     internal class CalibrationStepControl : UserControl
     {
