@@ -380,9 +380,11 @@ namespace Brimeto.Ssi.SampleApp.Controls
 
                 panelParameterValueContainer.Show();
                 // The previous editor is removed first, so only one value control sits in the
-                // panel at a time.
+                // panel at a time, and is disposed after.
+                var oldControls = panelParameterValueControl.Controls.Cast<Control>().ToArray();
                 panelParameterValueControl.Controls.Clear();
                 panelParameterValueControl.Controls.Add(valueControl);
+                foreach (var oldControl in oldControls) oldControl.Dispose();
                 // Mono leaves a binding inactive when it was made before its control had a parent and
                 // that parent was never shown yet (the first parameter); binding again in place does.
                 var binding = valueControl.DataBindings[0];
@@ -423,10 +425,13 @@ namespace Brimeto.Ssi.SampleApp.Controls
             }
             else if (parameter.Type == typeof(int))
             {
-                // Zero decimal places keeps the spinner to whole numbers for int parameters.
+                // Zero decimal places keeps the spinner to whole numbers for int parameters, and
+                // the range is the whole int range instead of the default 0 to 100.
                 control = new NumericUpDown
                 {
-                    DecimalPlaces = 0
+                    DecimalPlaces = 0,
+                    Minimum = int.MinValue,
+                    Maximum = int.MaxValue
                 };
                 propName = "Value";
             }

@@ -76,6 +76,23 @@ namespace SampleApp.Tests
         }
 
         [Fact]
+        public void DebugProcedureTakesIntParametersAboveHundred()
+        {
+            using var rig = PanelRig.TotalStation();
+            rig.Open<UCDebugProcedures>(InterfaceConfiguration.SsiDebugProcedures);
+            rig.Click("buttonRefreshProcedures");
+            SelectParameter(rig, "Count");
+            var count = (NumericUpDown)ParameterEditor(rig);
+            Edit(count, () => count.Value = 120);
+
+            // Selecting the parameter again shows the value it holds.
+            SelectParameter(rig, "Text");
+            SelectParameter(rig, "Count");
+            Assert.Equal(120, ((NumericUpDown)ParameterEditor(rig)).Value);
+            Assert.Equal(120, RunProcedure(rig).Split('\n').Count(l => l.Trim() == "Hello"));
+        }
+
+        [Fact]
         public void DebugProcedureFailureAndProcedureWithoutParameters()
         {
             using var rig = PanelRig.TotalStation();
