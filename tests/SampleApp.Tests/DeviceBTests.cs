@@ -325,6 +325,29 @@ namespace SampleApp.Tests
         }
 
         [Fact]
+        public void Video_ReleasesEachFrameItNoLongerShows()
+        {
+            using (var rig = PanelRig.TotalStation())
+            {
+                rig.Open<UCVision>(InterfaceConfiguration.SsiVision);
+                var video = Tab(rig, "Video");
+                Click(video, "_btnStart");
+                rig.WaitForStatus("Start video ok");
+                PanelRig.WaitFor(() => Picture(rig.Panel).Image != null);
+                var first = Picture(rig.Panel).Image;
+                PanelRig.WaitFor(() => Picture(rig.Panel).Image != first);
+                // A released bitmap has no size any more.
+                Assert.Throws<ArgumentException>(() => first.Width);
+
+                var last = Picture(rig.Panel).Image;
+                Click(video, "_btnStop");
+                rig.WaitForStatus("Stop video ok");
+                PanelRig.WaitFor(() => Picture(rig.Panel).Image == null);
+                Assert.Throws<ArgumentException>(() => last.Width);
+            }
+        }
+
+        [Fact]
         public void Video_OfTheOldCameraIsNoLongerShownAfterACameraSwitch()
         {
             using (var rig = PanelRig.TotalStation())

@@ -56,7 +56,12 @@ namespace Brimeto.Ssi.SampleApp.Controls.Vision
                 Invoke(new Action(ClearDisplay));
                 return;
             }
+            var previousImage = _pbPicture.Image;
             _pbPicture.Image = null;
+            if (previousImage != null)
+            {
+                previousImage.Dispose();
+            }
             ucProperties.ClearDisplay();
         }
 
@@ -93,17 +98,25 @@ namespace Brimeto.Ssi.SampleApp.Controls.Vision
                 if (image.CaptureType == CaptureType.Image)
                 {
                     var drawingImage = IImageToDrawingImage((IImageCapture)image);
-                    Graphics formGraphics = Graphics.FromImage(drawingImage);
-                    // Drawn into the bitmap itself, so the text is stretched along with the
-                    // picture.
-                    formGraphics.DrawString(String.Format("{0:0.00}", _currentVideoFrameRate), SystemFonts.DefaultFont, Brushes.Red, 20, 20);
+                    using (Graphics formGraphics = Graphics.FromImage(drawingImage))
+                    {
+                        // Drawn into the bitmap itself, so the text is stretched along with the
+                        // picture.
+                        formGraphics.DrawString(String.Format("{0:0.00}", _currentVideoFrameRate), SystemFonts.DefaultFont, Brushes.Red, 20, 20);
+                    }
 
                     if (OnBeforeDrawImage != null)
                     {
                         OnBeforeDrawImage(drawingImage);
                     }
 
+                    // The replaced bitmap is no longer shown anywhere, so it is released here.
+                    var previousImage = _pbPicture.Image;
                     _pbPicture.Image = drawingImage;
+                    if (previousImage != null)
+                    {
+                        previousImage.Dispose();
+                    }
                 }
             }
             catch (Exception e)
@@ -141,7 +154,11 @@ namespace Brimeto.Ssi.SampleApp.Controls.Vision
             if (_framesArrived.Count > 1)
             {
                 double period = (_framesArrived.Last() - _framesArrived.First()).TotalSeconds;
-                _currentVideoFrameRate = _framesArrived.Count / period;
+                // n arrivals span n - 1 intervals; equal arrival times keep the previous rate.
+                if (period > 0)
+                {
+                    _currentVideoFrameRate = (_framesArrived.Count - 1) / period;
+                }
             }
         }
 
