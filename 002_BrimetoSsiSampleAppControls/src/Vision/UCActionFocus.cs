@@ -77,6 +77,10 @@ namespace Brimeto.Ssi.SampleApp.Controls.Vision
       }
       set
       {
+        // The old feature's handler is detached, so a previous camera no longer updates this
+        // control.
+        if (_focus != null)
+          _focus.FocusStateChanged -= FocusOnFocusStateChanged;
         base.Camera = value;
         // The focus feature must be in _focus before the combo box is filled, because setting
         // SelectedItem raises SelectedValueChanged, whose handler writes the mode back through
@@ -231,6 +235,8 @@ namespace Brimeto.Ssi.SampleApp.Controls.Vision
     /// </summary>
     protected override void Dispose(bool disposing)
     {
+      if (disposing && (_focus != null))
+        _focus.FocusStateChanged -= FocusOnFocusStateChanged;
       if (disposing && (components != null))
         components.Dispose();
       base.Dispose(disposing);

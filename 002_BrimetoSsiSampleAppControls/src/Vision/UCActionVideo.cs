@@ -101,9 +101,9 @@ namespace Brimeto.Ssi.SampleApp.Controls.Vision
 			{
 				if( _video != null )
 				{
-					// Only the frame handler is removed here; the streaming-state handler stays
-					// attached to the feature.
+					// Both handlers are removed, so the feature no longer reaches this control.
 					_video.VideoUpdate -= CameraOnVideoUpdate;
+					_video.VideoStreamingStateChanged -= VideoStreamingStateChanged;
 				}
 
 				if (components != null) components.Dispose();

@@ -81,6 +81,11 @@ namespace Brimeto.Ssi.SampleApp.Controls.Vision
         private void BtnPropertiesClick(object sender, EventArgs e)
         {
             var cameraInformation = (CameraInformation) _cbCameraIds.SelectedItem;
+            // With no cameras nothing is selected, so there is no camera to show.
+            if (cameraInformation == null)
+            {
+                return;
+            }
             var camera = _Interface.GetCamera(cameraInformation);
 
             using (var dialog = new FormProperties(camera))
