@@ -144,17 +144,18 @@ namespace Brimeto.Ssi.SampleApp.Controls
         private void ButtonAddOnClick(object sender, EventArgs e)
         {
             // The same ElementItem can be added more than once, and each copy refers to the same
-            // element instance.
-            listBox1.Items.Add(comboBoxElementSelector.SelectedItem);
+            // element instance. An empty selector has nothing to add.
+            if (comboBoxElementSelector.SelectedItem != null)
+                listBox1.Items.Add(comboBoxElementSelector.SelectedItem);
         }
 
         private void ButtonRemoveOnClick(object sender, EventArgs e)
         {
-            // Uses the selected entry, otherwise the last one. An empty list leaves this null and
-            // nothing is removed.
-            var itemToRemove = listBox1.SelectedItem ?? listBox1.Items.OfType<object>().LastOrDefault();
-            if (itemToRemove != null)
-                listBox1.Items.Remove(itemToRemove);
+            // Uses the selected entry, otherwise the last one, by position, since the same item can
+            // be listed more than once. An empty list leaves this -1 and nothing is removed.
+            var indexToRemove = listBox1.SelectedIndex >= 0 ? listBox1.SelectedIndex : listBox1.Items.Count - 1;
+            if (indexToRemove >= 0)
+                listBox1.Items.RemoveAt(indexToRemove);
         }
 
         private void ButtonDrawOnClick(object sender, EventArgs e)
