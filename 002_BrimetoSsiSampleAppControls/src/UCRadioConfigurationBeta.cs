@@ -83,9 +83,11 @@ namespace Brimeto.Ssi.SampleApp.Controls
                  var  configuration = _Interface.EndGetRadioConfiguration(ar);
                  var ctl =RCBetaControlFactory.CreateRCBetaControl(configuration, true);
                  // Each read replaces the previous display control instead of stacking another
-                 // one.
+                 // one, and disposes the replaced one.
+                 var oldControls = panelGetConfig.Controls.Cast<Control>().ToArray();
                  panelGetConfig.Controls.Clear();
                  panelGetConfig.Controls.Add(ctl);
+                 foreach (var oldControl in oldControls) oldControl.Dispose();
 
                 _Status.SetOperationSuccess(CmdGet);
 
@@ -115,8 +117,10 @@ namespace Brimeto.Ssi.SampleApp.Controls
             _paramConfig = _Interface.CreateRadioConfiguration(protocol);
             
             var ctl = RCBetaControlFactory.CreateRCBetaControl(_paramConfig, false);
+            var oldControls = panelSetConfig.Controls.Cast<Control>().ToArray();
             panelSetConfig.Controls.Clear();
             panelSetConfig.Controls.Add(ctl);
+            foreach (var oldControl in oldControls) oldControl.Dispose();
 
             _paramControlSet = (IRadioConfigurationBetaUC)ctl;
         }

@@ -129,12 +129,15 @@ namespace Brimeto.Ssi.SampleApp.Controls.RadioConfigurationBetaControls
 
         private void rbScrambler_CheckedChanged(object sender, EventArgs e)
         {
-            RadioConfiguration.ScramblerOn = rbScrambler.Checked;
+            // Without a configuration there is nothing to write to.
+            if (RadioConfiguration != null)
+                RadioConfiguration.ScramblerOn = rbScrambler.Checked;
         }
 
         private void rbErrorCorrection_CheckedChanged(object sender, EventArgs e)
         {
-            RadioConfiguration.ErrorCorrectionOn = rbErrorCorrection.Checked;
+            if (RadioConfiguration != null)
+                RadioConfiguration.ErrorCorrectionOn = rbErrorCorrection.Checked;
         }
 
         private void cbOutputPower_SelectedIndexChanged(object sender, EventArgs e)
