@@ -173,27 +173,29 @@ namespace Brimeto.Ssi.SampleApp.Controls
 		private void OnConnect(object sender, EventArgs e)
 		{
 			// Get settings
-            ConnectionSettingsDialog dlg = new ConnectionSettingsDialog(_sensor);
-			// If the dialog is cancelled, nothing is started and no status is shown.
-			if (dlg.ShowDialog(this) != DialogResult.OK)
+            using (ConnectionSettingsDialog dlg = new ConnectionSettingsDialog(_sensor))
 			{
-				return;
-			}
-			_status.SetOperationBegin("Connect Sensor");
-			// This catch only covers building the settings and starting the connect; failures of
-			// the connection itself surface in OnConnectCompleted.
-			try
-			{
-                IEnumerable<IConnectionParameter> parameters = dlg.ConnectionParameters;
-                ConnectionSettings connectionSettings = new ConnectionSettings(dlg.ConnectionType, parameters);
-				// This field is also set by OnDisconnect, so the reported time runs from whichever
-				// of the two operations started last.
-				_startTime = DateTime.UtcNow;
-				_sensor.BeginConnect(connectionSettings, OnConnectCompleted);
-			}
-			catch (Exception ex)
-			{
-				_status.SetOperationFail("Connect sensor", ex);
+				// If the dialog is cancelled, nothing is started and no status is shown.
+				if (dlg.ShowDialog(this) != DialogResult.OK)
+				{
+					return;
+				}
+				_status.SetOperationBegin("Connect Sensor");
+				// This catch only covers building the settings and starting the connect; failures of
+				// the connection itself surface in OnConnectCompleted.
+				try
+				{
+                    IEnumerable<IConnectionParameter> parameters = dlg.ConnectionParameters;
+                    ConnectionSettings connectionSettings = new ConnectionSettings(dlg.ConnectionType, parameters);
+					// This field is also set by OnDisconnect, so the reported time runs from whichever
+					// of the two operations started last.
+					_startTime = DateTime.UtcNow;
+					_sensor.BeginConnect(connectionSettings, OnConnectCompleted);
+				}
+				catch (Exception ex)
+				{
+					_status.SetOperationFail("Connect sensor", ex);
+				}
 			}
 		}
 

@@ -268,8 +268,10 @@ namespace Brimeto.Ssi.SampleApp
         /// <param name="e">Event arguments.</param>
         private void OnAbout(object sender, EventArgs e)
         {
-            var aboutBox = new AboutBox();
-            aboutBox.ShowDialog(this);
+            using (var aboutBox = new AboutBox())
+            {
+                aboutBox.ShowDialog(this);
+            }
         }
 
         /// <summary>
@@ -348,12 +350,16 @@ namespace Brimeto.Ssi.SampleApp
             prompt.Controls.Add(textLabel);
             prompt.AcceptButton = confirmation;
 
-            if (prompt.ShowDialog() != DialogResult.OK)
+            string appId;
+            using (prompt)
             {
-                return;
-            }
+                if (prompt.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
 
-            var appId = textBox.Text;
+                appId = textBox.Text;
+            }
             // Cancelling or leaving the ID empty keeps the current ISV details and drivers.
             if (string.IsNullOrEmpty(appId))
             {
