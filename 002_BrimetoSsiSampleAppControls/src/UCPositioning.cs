@@ -128,6 +128,9 @@ namespace Brimeto.Ssi.SampleApp.Controls
       catch (Exception ex)
       {
         _Status.SetOperationFail("Start positioning", ex);
+        // Positioning did not start, so the log started with it stops again.
+        if (PositionLogger.Instance != null)
+          PositionLogger.Instance.StopLogging();
       }
     }
 
@@ -136,8 +139,8 @@ namespace Brimeto.Ssi.SampleApp.Controls
       _Status.SetOperationBegin("Start positioning");
 
       PositioningSettings settings = GetSettingsFromControls();
-      // The start completes later through the callback, while logging starts right away below,
-      // whether or not the start later fails.
+      // The start completes later through the callback, while logging starts right away below;
+      // the callback stops it again if the start fails.
       _Interface.BeginStartPositioning(settings, OnStartPositioningCompleted);
 
       if(PositionLogger.Instance != null)

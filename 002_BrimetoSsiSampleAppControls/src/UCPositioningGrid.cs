@@ -106,7 +106,7 @@ namespace Brimeto.Ssi.SampleApp.Controls
             if (observations.HasObservation<IRatioAtInitializationObservation>(ObservationType.RatioAtInitialization))
             {
                 var obsTime = observations.GetObservation<IRatioAtInitializationObservation>(ObservationType.RatioAtInitialization);
-                listView.Items.Add(new ListViewItem(new[] { "RatioAtInitialization", Units.StandardDeviations.Format(obsTime.Ratio)}));
+                listView.Items.Add(new ListViewItem(new[] { "RatioAtInitialization", obsTime.Ratio.ToString()}));
             }
 
             if (observations.HasObservation<IPrecisionObservation>(ObservationType.Precision))

@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -455,7 +456,7 @@ namespace SampleApp.Tests
         }
 
         [Fact]
-        public void PositioningWithLogPositioningOnWritesOneRowPerPosition()
+        public void PositioningWithLogPositioningOnWritesOneRowPerPositionAndEndsItsWriterOnStop()
         {
             var folder = Path.Combine(Path.GetTempPath(), "gnssa-log-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -468,6 +469,9 @@ namespace SampleApp.Tests
                 using (var rig = PanelRig.Gnss())
                 {
                     rig.Open<UCPositioning>(InterfaceConfiguration.SsiPositioning);
+                    // A stop before any start has no log to stop.
+                    rig.Click("buttonStopStreaming");
+                    rig.WaitForStatus("Stop positioning.");
                     rig.Find<CheckBox>("checkBoxRateActive").Checked = true;
                     rig.Find<NumericUpDown>("numericUpDownRate").Value = 0.1m;
                     rig.Click("buttonStartStreaming");
@@ -482,6 +486,23 @@ namespace SampleApp.Tests
                 var rows = lines.Skip(1).Select(l => l.Split(';')).ToList();
                 Assert.Equal(Enumerable.Range(1, rows.Count).Select(i => i.ToString()), rows.Select(r => r[columns.IndexOf("Epochs")]));
                 Assert.All(rows, r => Assert.Equal("450", r[columns.IndexOf("Height")]));
+
+                // Each stop ends the log's writer thread, also one waiting for a row.
+                using (var rig = PanelRig.Gnss())
+                {
+                    rig.Open<UCPositioning>(InterfaceConfiguration.SsiPositioning);
+                    var threads = Process.GetCurrentProcess().Threads.Count;
+                    for (int run = 0; run < 5; run++)
+                    {
+                        rig.Click("buttonStartStreaming");
+                        rig.WaitForStatus("Start positioning ok");
+                        PanelRig.Pump(300);
+                        rig.Click("buttonStopStreaming");
+                        rig.WaitForStatus("Stop positioning. ok");
+                    }
+
+                    PanelRig.WaitFor(() => Process.GetCurrentProcess().Threads.Count < threads + 3);
+                }
             }
             finally
             {

@@ -28,6 +28,9 @@ namespace Brimeto.Ssi.SampleApp.Controls.PositioningParameterControls
 			base.OnLoad(e);
 
 			comboBoxMotionState.DataSource = Enum.GetValues(typeof(MotionState));
+			// Binding selects the first value, so a parameter set before loading is shown again.
+			if (_parameter != null)
+				comboBoxMotionState.SelectedItem = _parameter.State;
 			// The combo starts disabled and follows the check box from then on.
 			comboBoxMotionState.Enabled = false;
 		}

@@ -58,8 +58,7 @@ namespace Brimeto.Ssi.SampleApp
             _ssiPositioning.NewPositioningObservations += ssiPositioning_NewPositioningObservations;
 
             // The flag is set before the worker starts, because the worker reads it first. The
-            // worker is a background thread, so one still waiting after a stop never keeps the
-            // application alive.
+            // worker is a background thread, so it never keeps the application alive.
             _notStopped = true;
             var thread = new Thread(WriteFromQueue) { IsBackground = true };
             thread.Start();
@@ -74,8 +73,9 @@ namespace Brimeto.Ssi.SampleApp
             while (_notStopped)
             {
                 // Waits only when the queue is empty; the handler sets the event after enqueuing,
-                // so a row added between this check and the wait still wakes the worker.
-                if (!_queue.Any())
+                // so a row added between this check and the wait still wakes the worker. Count is
+                // read without the lock, as enumerating the queue while the handler adds could throw.
+                if (_queue.Count == 0)
                 {
                     _manualResetEvent.WaitOne();
                 }
@@ -109,19 +109,22 @@ namespace Brimeto.Ssi.SampleApp
         /// <summary>
         /// Stopping detaches the handler and clears the flag, then clears the path and the queue
         /// under the worker's lock, so a row being written keeps its path; the worker notices the
-        /// flag only after its current wait or row ends.
+        /// flag after its current row ends or when it is woken from its wait. A stop while not
+        /// logging does nothing.
         /// </summary>
         public void StopLogging()
         {
+            if (!_notStopped)
+                return;
+
             _ssiPositioning.NewPositioningObservations -= ssiPositioning_NewPositioningObservations;
             _notStopped = false;
             lock (_queue)
             {
                 _filePath = "";
                 _queue.Clear();
-                // Resetting here means a worker still blocked in WaitOne keeps waiting until the
-                // next row is enqueued, and sees the cleared flag only then.
-                _manualResetEvent.Reset();
+                // Setting wakes a worker blocked in WaitOne, so it sees the cleared flag and ends.
+                _manualResetEvent.Set();
             }
         }
 
@@ -257,12 +260,12 @@ namespace Brimeto.Ssi.SampleApp
             AddObservation(observationContainer, ObservationType.PositionSigma, "Semi Minor Axis", obs => obs.SemiMinorAxis.ToString(), observationNamesList, observationValuesList);
             AddObservation(observationContainer, ObservationType.PositionSigma, "Orientation", obs => obs.Orientation.ToString(), observationNamesList, observationValuesList);
 
-            // The header row is queued only while the file does not exist yet, so it lands once at
-            // the top of each new file; readings arriving before the worker creates the file can
-            // each queue a header, since existence is checked here, not after the write.
+            // The header row is queued only while the file does not exist yet and nothing is queued
+            // for it, so it lands once at the top of each new file, even when several readings
+            // arrive before the worker creates the file.
             lock (_queue)
             {
-                if (!File.Exists(_filePath))
+                if (!File.Exists(_filePath) && _queue.Count == 0)
                 {
                     _queue.Enqueue(observationNamesList.ToString());
                 }
