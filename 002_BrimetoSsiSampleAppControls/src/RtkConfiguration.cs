@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.Reflection;
 using System.Xml;
 using System.Xml.Schema;
@@ -141,9 +142,9 @@ namespace Brimeto.Ssi.SampleApp.Controls
 					writer.WriteStartElement(field.Name);
 					if (propValue != null)
 					{
-						// ToString uses the current culture while reading uses the invariant one,
-						// so decimals may not round-trip under a comma-decimal culture.
-						writer.WriteString(propValue.ToString());
+						// Written with the invariant culture, as reading uses it, so decimals
+						// round-trip under a comma-decimal culture.
+						writer.WriteString(Convert.ToString(propValue, CultureInfo.InvariantCulture));
 					}
 					writer.WriteEndElement();
 				}

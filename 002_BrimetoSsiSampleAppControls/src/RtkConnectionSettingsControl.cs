@@ -123,10 +123,11 @@ namespace Brimeto.Ssi.SampleApp.Controls
             if (comboBoxLinkParameterTypes.Items.Count > 0)
                 comboBoxLinkParameterTypes.SelectedIndex = 0;
 
-            if (_rtk.SurveySettings != null)
+            // Only saved settings with a link parameter whose type is in the supported list (once)
+            // replace the item; otherwise the first type stays selected.
+            if (_rtk.SurveySettings != null && _rtk.SurveySettings.LinkParameter != null
+                && comboBoxLinkParameterTypes.Items.Contains(_rtk.SurveySettings.LinkParameter.Type))
             {
-                // Assumes saved settings carry a link parameter whose type appears exactly once in
-                // the supported list; Single throws otherwise.
                 var typeToReplace = comboBoxLinkParameterTypes.Items.Cast<LinkParameterType>().Single(connectionType => connectionType == _rtk.SurveySettings.LinkParameter.Type);
                 int index = comboBoxLinkParameterTypes.Items.IndexOf(typeToReplace);
                 comboBoxLinkParameterTypes.Items[index] = _rtk.SurveySettings.LinkParameter.Type;
@@ -374,9 +375,11 @@ namespace Brimeto.Ssi.SampleApp.Controls
         private void CorrectionDatasourceNTRIPSettingsOnMountPointRequested(object sender, MountPointRequestedEventArgs e)
         {
             // The mount point is left as is when the dialog is cancelled or nothing is selected.
-            var dialog = new SourceTableDialog(e.LoadMountPointSourceTable, _status.SetStatusText);
-            if (DialogResult.OK == dialog.ShowDialog() && !String.IsNullOrEmpty(dialog.SelectedMountPoint))
-                e.MountPoint = dialog.SelectedMountPoint;
+            using (var dialog = new SourceTableDialog(e.LoadMountPointSourceTable, _status.SetStatusText))
+            {
+                if (DialogResult.OK == dialog.ShowDialog() && !String.IsNullOrEmpty(dialog.SelectedMountPoint))
+                    e.MountPoint = dialog.SelectedMountPoint;
+            }
         }
 
         private void ButtonCancelOnClick(object sender, EventArgs e)
@@ -449,9 +452,9 @@ namespace Brimeto.Ssi.SampleApp.Controls
                 _rtkConfigurationManager.SaveToXml(_rtkConfigurationList);
                 PopulateConfigCombo();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                
+                _status.SetOperationFail("Save configuration", ex);
             }
         }
 

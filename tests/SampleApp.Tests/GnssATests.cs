@@ -273,12 +273,36 @@ namespace SampleApp.Tests
             }
         }
 
+        /// <summary>Saves the panel's link and source under the name (Alt+S); returns the proposed name.</summary>
+        private static string SaveConfiguration(PanelRig rig, string name)
+        {
+            string proposed = null;
+            using (OnDialog(dialog =>
+            {
+                var box = dialog.Controls.OfType<TextBox>().Single();
+                proposed = box.Text;
+                box.Text = name;
+                dialog.Controls.OfType<Button>().Single(b => b.Text.Contains("OK")).PerformClick();
+            }))
+            {
+                // Alt+S, as the control receives it.
+                var settings = rig.Find<RtkConnectionSettingsControl>("connectionSettingsControl");
+                var message = new Message();
+                typeof(RtkConnectionSettingsControl).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(settings, new object[] { message, Keys.Alt | Keys.S });
+            }
+
+            return proposed;
+        }
+
         [Fact]
-        public void RtkSurveySavedConfigurationIsListedAndRestoresLinkAndSource()
+        public void RtkSurveySavedConfigurationIsListedAndRestoresLinkAndSourceUnderACommaDecimalCulture()
         {
             var file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Brimeto", "SSI Sample Application", "rtkconfiguration.xml");
             var kept = File.Exists(file) ? File.ReadAllBytes(file) : null;
             File.Delete(file);
+            var culture = CultureInfo.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             try
             {
                 UCRTKSurvey panel;
@@ -292,24 +316,12 @@ namespace SampleApp.Tests
                     Type(rig, "Host", "localhost");
                     Type(rig, "Port", "5018");
 
-                    string proposed = null;
-                    using (OnDialog(dialog =>
-                    {
-                        var box = dialog.Controls.OfType<TextBox>().Single();
-                        proposed = box.Text;
-                        box.Text = "modem";
-                        dialog.Controls.OfType<Button>().Single(b => b.Text.Contains("OK")).PerformClick();
-                    }))
-                    {
-                        // Alt+S, as the control receives it.
-                        var settings = rig.Find<RtkConnectionSettingsControl>("connectionSettingsControl");
-                        var message = new Message();
-                        typeof(RtkConnectionSettingsControl).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic)
-                            .Invoke(settings, new object[] { message, Keys.Alt | Keys.S });
-                    }
-
-                    Assert.Equal("ReceiverModem_DirectIP_0", proposed);
+                    Assert.Equal("ReceiverModem_DirectIP_0", SaveConfiguration(rig, "modem"));
                     Assert.Contains("Name=\"modem\"", File.ReadAllText(file));
+
+                    rig.Find<ComboBox>("comboBoxLinkParameterTypes").SelectedItem = LinkParameterType.Radio;
+                    Type(rig, "Frequency", "433,125");
+                    SaveConfiguration(rig, "radio");
                 }
 
                 // A new panel reads the file: choosing the entry restores link and source.
@@ -317,8 +329,13 @@ namespace SampleApp.Tests
                 {
                     var configs = rig.Find<ComboBox>("comboBoxConfigs");
                     Assert.True(configs.Visible);
-                    Assert.Equal(new[] { "modem" }, configs.Items.Cast<object>().Select(o => o.ToString()).ToArray());
+                    Assert.Equal(new[] { "modem", "radio" }, configs.Items.Cast<object>().Select(o => o.ToString()).ToArray());
                     Assert.Equal(LinkParameterType.ControllerInternet, rig.Find<ComboBox>("comboBoxLinkParameterTypes").SelectedItem);
+
+                    configs.SelectedIndex = 1;
+                    PanelRig.Pump();
+                    Assert.Equal(LinkParameterType.Radio, rig.Find<ComboBox>("comboBoxLinkParameterTypes").SelectedItem);
+                    Assert.Equal("433,125", rig.Find<TextBox>("Frequency").Text);
 
                     configs.SelectedIndex = 0;
                     PanelRig.Pump();
@@ -337,6 +354,7 @@ namespace SampleApp.Tests
             }
             finally
             {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
                 File.Delete(file);
                 if (kept != null)
                 {
