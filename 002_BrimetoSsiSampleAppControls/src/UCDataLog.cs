@@ -76,7 +76,12 @@ namespace Brimeto.Ssi.SampleApp.Controls
 
         private void RemoveSurveyLogSessionControl()
         {
+            // The removed session control is disposed, which detaches it from its session.
+            var removed = new Control[groupBoxSession.Controls.Count];
+            groupBoxSession.Controls.CopyTo(removed, 0);
             groupBoxSession.Controls.Clear();
+            foreach (var control in removed)
+                control.Dispose();
         }
 
         private void ShowSurveyLogSessionControl()
@@ -87,7 +92,7 @@ namespace Brimeto.Ssi.SampleApp.Controls
             if (SurveyLogSession.SurveyLogSessionType == SurveyLogSessionType.Static
                 || SurveyLogSession.SurveyLogSessionType == SurveyLogSessionType.StaticSingle)
             {
-                groupBoxSession.Controls.Clear();
+                RemoveSurveyLogSessionControl();
                 
                 UCStaticSingleSession ctrl = new UCStaticSingleSession(
                     (IStaticSingleSurveyLogSession)SurveyLogSession,_Status);
@@ -97,7 +102,7 @@ namespace Brimeto.Ssi.SampleApp.Controls
             }
             else if (SurveyLogSession.SurveyLogSessionType == SurveyLogSessionType.FastStatic)
             {
-                groupBoxSession.Controls.Clear();
+                RemoveSurveyLogSessionControl();
 
                 UCFastStaticSession ctrl = new UCFastStaticSession(
                     (IFastStaticSurveyLogSession)SurveyLogSession, _Status);
@@ -108,7 +113,7 @@ namespace Brimeto.Ssi.SampleApp.Controls
             }
             else
             {
-                groupBoxSession.Controls.Clear();
+                RemoveSurveyLogSessionControl();
                 
                 UCSurveyLogSession sessionControl = new UCSurveyLogSession(SurveyLogSession,_Status);
                 sessionControl.Dock = DockStyle.Fill;

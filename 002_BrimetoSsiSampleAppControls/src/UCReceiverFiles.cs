@@ -121,10 +121,10 @@ namespace Brimeto.Ssi.SampleApp.Controls
 			fileListView.Items.Clear();
 			foreach (IReceiverFileInfo file in FileList)
 			{
-                // The date format here is parsed back by FileListViewSorter, so both places must
-                // change together. The size is written with the current culture and parsed back as
-                // an Int32 when sorting.
-                fileListView.Items.Add(new ListViewItem(new[] { file.FileName, file.Created.ToString("dd.MM.yyyy HH:mm:ss"), file.Size.ToString(CultureInfo.CurrentCulture) }));
+                // The date format here is parsed back by FileListViewSorter with the invariant
+                // culture, so both places must change together. The size is written with the
+                // current culture and parsed back as an Int32 when sorting.
+                fileListView.Items.Add(new ListViewItem(new[] { file.FileName, file.Created.ToString("dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture), file.Size.ToString(CultureInfo.CurrentCulture) }));
             }
 		}
 
@@ -195,14 +195,15 @@ namespace Brimeto.Ssi.SampleApp.Controls
                     return;
                 }
 
-                FolderBrowserDialog folderDlg = new FolderBrowserDialog();
-
-                if (folderDlg.ShowDialog() == DialogResult.OK)
+                using (FolderBrowserDialog folderDlg = new FolderBrowserDialog())
                 {
-                    _Status.SetOperationBegin("Import file");
-                    String path = folderDlg.SelectedPath;
-                    //Add "\\" to mark Path as Directory
-                    _receiverFiles.BeginImportFile(file, path + "\\", OnImportFileCompleted);
+                    if (folderDlg.ShowDialog() == DialogResult.OK)
+                    {
+                        _Status.SetOperationBegin("Import file");
+                        String path = folderDlg.SelectedPath;
+                        //Add "\\" to mark Path as Directory
+                        _receiverFiles.BeginImportFile(file, path + "\\", OnImportFileCompleted);
+                    }
                 }
             }
         }
@@ -388,6 +389,14 @@ namespace Brimeto.Ssi.SampleApp.Controls
 
         protected override void Dispose(bool disposing)
         {
+            // Detaching stops the receiver, which outlives this panel, from calling into it once
+            // it is disposed.
+            if (disposing && _receiverFiles != null)
+            {
+                _receiverFiles.FileImportProgress -= ReceiverFilesFileImportProgress;
+                _receiverFiles.DeleteFilesProgress -= ReceiverFilesDeleteFilesProgress;
+            }
+
             if (disposing && (components != null))
             {
                 components.Dispose();

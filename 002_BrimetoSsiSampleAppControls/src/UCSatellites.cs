@@ -291,6 +291,10 @@ namespace Brimeto.Ssi.SampleApp.Controls
                     gr.DrawString(sat.SatelliteTypeChar.ToString(CultureInfo.CurrentCulture) + sat.Number.ToString(CultureInfo.CurrentCulture), SystemFonts.DefaultFont, Brushes.DarkBlue, x + 1, y + 1);
                 }
             }
+
+            gr.Dispose();
+            backBrush.Dispose();
+            pen.Dispose();
         }
 
         private void ButtonStartStreamingOnClick(object sender, EventArgs e)
@@ -356,10 +360,10 @@ namespace Brimeto.Ssi.SampleApp.Controls
                 _Status.SetStatusText("Enabling Satellite failed: satellite number is invalid");
                 return;
             }
-            // SingleOrDefault yields null when no satellite has this type and number, and that
-            // null is passed on to SetSatelliteEnabled. More than one match throws here, before
-            // the try block.
-            var sat = _lastSatellites.Satellites.SingleOrDefault(s => s.Number == number && s.SatelliteType == (SatelliteType)cmbSatTypes.SelectedItem);
+            // The satellite is null when no update has arrived (or streaming was stopped) or when
+            // no satellite has this type and number, and that null is passed on to
+            // SetSatelliteEnabled. More than one match throws here, before the try block.
+            var sat = _lastSatellites == null ? null : _lastSatellites.Satellites.SingleOrDefault(s => s.Number == number && s.SatelliteType == (SatelliteType)cmbSatTypes.SelectedItem);
             try
             {
                 _Status.SetOperationBegin("Enabling Satellite");
@@ -392,9 +396,9 @@ namespace Brimeto.Ssi.SampleApp.Controls
                 _Status.SetStatusText("Disabling Satellite failed: satellite number is invalid");
                 return;
             }
-            // Same lookup as in Enable. A missing satellite gives null, and duplicate matches
-            // throw outside the try block.
-            var sat = _lastSatellites.Satellites.SingleOrDefault(s => s.Number == number && s.SatelliteType == (SatelliteType)cmbSatTypes.SelectedItem);
+            // Same lookup as in Enable. No update or a missing satellite gives null, and duplicate
+            // matches throw outside the try block.
+            var sat = _lastSatellites == null ? null : _lastSatellites.Satellites.SingleOrDefault(s => s.Number == number && s.SatelliteType == (SatelliteType)cmbSatTypes.SelectedItem);
             try
             {
                 _Status.SetOperationBegin("Disabling Satellite");

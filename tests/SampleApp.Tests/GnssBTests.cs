@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -138,6 +140,55 @@ namespace SampleApp.Tests
                 Reopen<UCReceiverFiles>(rig, InterfaceConfiguration.SsiFiles);
                 PanelRig.WaitFor(() => rig.Find<ListView>("fileListView").Items.Count == 1);
                 Assert.Equal(file, rig.Find<ListView>("fileListView").Items[0].Text);
+            }
+        }
+
+        /// <summary>Collects, while it lives, what the instrument reports of event handlers that failed.</summary>
+        private sealed class HandlerFailures : TraceListener
+        {
+            public readonly List<string> Lines = new List<string>();
+
+            public HandlerFailures()
+            {
+                Trace.Listeners.Add(this);
+            }
+
+            protected override void Dispose(bool disposing)
+            {
+                Trace.Listeners.Remove(this);
+                base.Dispose(disposing);
+            }
+
+            public override void Write(string message)
+            {
+                lock (Lines) { Lines.Add(message); }
+            }
+
+            public override void WriteLine(string message)
+            {
+                Write(message);
+            }
+        }
+
+        [Fact]
+        public void DataLog_TheRunningSessionNoLongerCallsTheSessionViewOfAClosedPanel()
+        {
+            using (var failures = new HandlerFailures())
+            using (var rig = Receiver())
+            {
+                rig.Open<UCDataLog>(InterfaceConfiguration.SsiRtkSurveyLog);
+                StartSurvey(rig, SurveyLogSessionType.Static);
+                PanelRig.WaitFor(() => Row(rig.Find<ListView>("listViewLogInfo"), "Static Epochs") != null);
+
+                Reopen<UCDataLog>(rig, InterfaceConfiguration.SsiRtkSurveyLog);
+                var list = rig.Find<ListView>("listViewLogInfo");
+                PanelRig.WaitFor(() => Row(list, "Static Epochs") != null);
+                var first = Row(list, "Static Epochs");
+                PanelRig.WaitFor(() => Row(list, "Static Epochs") != first, 3000);
+                Assert.Empty(failures.Lines);
+
+                rig.Click("buttonEndSurvey");
+                rig.WaitForStatus("End Survey ok");
             }
         }
 
@@ -398,6 +449,13 @@ namespace SampleApp.Tests
                 rig.Click("buttonStopStreaming");
                 Assert.Equal("Stopped", rig.Find<TextBox>("textBoxStreamingState").Text);
                 Assert.Equal(0, grid.Rows.Count);
+
+                // With no satellites shown there is none to enable or disable.
+                rig.Find<TextBox>("textBox1").Text = gps.Number.ToString();
+                rig.Click("buttonEnable");
+                rig.WaitForStatus("Enabling Satellite failed");
+                rig.Click("buttonDisable");
+                rig.WaitForStatus("Disabling Satellite failed");
             }
         }
 
@@ -508,6 +566,52 @@ namespace SampleApp.Tests
                 rig.Click("buttonGetHoursLimit");
                 rig.WaitForStatus("Get Calibration age ok");
                 Assert.Equal("24", rig.Find<TextBox>("tbLimit").Text);
+            }
+        }
+
+        [Fact]
+        public void ElectronicBubble_TheBubbleNoLongerCallsAClosedPanel()
+        {
+            using (var failures = new HandlerFailures())
+            using (var rig = PanelRig.Gnss())
+            {
+                rig.Open<UCElectronicBubble>(InterfaceConfiguration.SsiElectronicBubble);
+                Reopen<UCElectronicBubble>(rig, InterfaceConfiguration.SsiElectronicBubble);
+                rig.Click("buttonStartLeveling");
+                PanelRig.WaitFor(() => rig.Find<TextBox>("tbXStream").Text.Length > 0);
+                rig.Find<TextBox>("tbLimit").Text = "24";
+                rig.Click("buttonSetHoursLimit");
+                PanelRig.WaitFor(() => rig.Find<TextBox>("tbTiltCalibrationState").Text == "CalibrationExpired");
+                rig.Click("buttonStopLeveling");
+                rig.WaitForStatus("Stop streaming ok");
+                Assert.Empty(failures.Lines);
+            }
+        }
+
+        [Fact]
+        public void ReceiverFiles_SortByCreatedUnderACultureWithAnotherTimeSeparator()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("fi-FI");
+            try
+            {
+                using (var rig = Receiver())
+                {
+                    Directory.CreateDirectory(FileFolder(rig));
+                    File.WriteAllText(Path.Combine(FileFolder(rig), "a.dat"), "a");
+                    File.WriteAllText(Path.Combine(FileFolder(rig), "b.dat"), "b");
+                    rig.Open<UCReceiverFiles>(InterfaceConfiguration.SsiFiles);
+                    var list = rig.Find<ListView>("fileListView");
+                    PanelRig.WaitFor(() => list.Items.Count == 2);
+
+                    ClickColumn(list, 1);
+                    var created = Column(list, 1).Select(t => DateTime.ParseExact(t, "dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture)).ToArray();
+                    Assert.Equal(created.OrderBy(t => t), created);
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             }
         }
     }

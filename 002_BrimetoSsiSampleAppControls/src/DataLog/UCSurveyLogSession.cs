@@ -224,6 +224,8 @@ namespace Brimeto.Ssi.SampleApp.Controls.DataLog
 
         protected override void OnLoad(EventArgs e)
         {
+            base.OnLoad(e);
+
             // Null only when the designer constructor was used. Then the survey type box stays
             // blank.
             if (_surveyLogSession == null)
@@ -238,6 +240,13 @@ namespace Brimeto.Ssi.SampleApp.Controls.DataLog
 
         protected override void Dispose(bool disposing)
         {
+            // Detaching stops the session, which outlives this panel, from calling into it once
+            // it is disposed.
+            if (disposing && _surveyLogSession != null)
+            {
+                _surveyLogSession.LogInfoUpdate -= SurveyLogSessionLogInfoUpdate;
+            }
+
             if (disposing && (components != null))
             {
                 components.Dispose();

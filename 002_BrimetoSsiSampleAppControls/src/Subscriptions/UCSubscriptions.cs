@@ -41,9 +41,13 @@ namespace Brimeto.Ssi.SampleApp.Controls.Subscriptions
 		{
 			var subscriptionType = (SubscriptionType)comboBoxTypes.SelectedItem;
 
-			// Only one subscription control is shown at a time; the old one is removed before the
-			// new one is added.
+			// Only one subscription control is shown at a time; the old one is removed and disposed
+			// before the new one is added.
+			var removed = new Control[panelSubscription.Controls.Count];
+			panelSubscription.Controls.CopyTo(removed, 0);
 			panelSubscription.Controls.Clear();
+			foreach (var control in removed)
+				control.Dispose();
 			// Types without a subscription leave the panel empty.
 			if (_Interface.HasSubscription(subscriptionType))
 			{
